@@ -4,24 +4,11 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Timers;
 using BelveZa.Alririo_Class;
-using BelveZa.Alririo_AramaLight_Check;
-using BelveZa.Alririo_CheckInput;
 using System.Windows.Controls.Primitives;
-using AmbeLight_ISP_Control;
-using AmbeLight_Calibration_Map;
 using Microsoft.Win32;
-using BelveZa.Alririo_OSD;
 using System.Runtime.ExceptionServices;
-using BelveZa.Alririo_Class.Alririo_Serial_Port;
-using NativeWifi;
 using System.Net.NetworkInformation;
-using BelveZa.Alririo_OSD.Alririo_GamingOSD;
-using BelveZa.Alririo_OSD.Alririo_OSDMenu_Level1;
-using BelveZa.Alririo_OSD.Alririo_GamingOSD.GamingOSD_ScreenRecord;
 using System.Windows.Interop;
-using BelveZa.Language_and_Others;
-using BelveZa.Alririo_OSDMenu_Level1.OSDMenu_GetInfo_9E;
-using BelveZa.Alririo_OSDMenu_Level1.OSDMenu_GetInfo_9E.Alririo_AutoPowerDim;
 
 namespace WelmeTo
 {

@@ -10,9 +10,6 @@ using System.Windows.Interop;
 using System.Windows.Media.Animation;
 using Forms = System.Windows.Forms;
 using DrawFormat = System.Drawing.Imaging;
-using AlririoRawInputHook;
-using OpenCvSharp;
-using OpenCvSharp.Extensions;
 using System.Xml.Serialization;
 using System.Windows.Interop;
 using Application = System.Windows.Application;
@@ -21,7 +18,6 @@ using Color = System.Windows.Media.Color;
 using Window = System.Windows.Window;
 using System.Windows.Threading;
 using System.Windows.Media.Effects;
-using static VastKeyControl.VastKeyAPI;
 
 namespace WelmeTo
 {

@@ -4,9 +4,6 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using System.Windows.Threading;
 using Microsoft.Win32;
-using WPF_Startup_Animation.Controls;
-using WPFLocalizeExtension.Extensions;
-using WPF_Startup_Animation.Elements;
 using Color = System.Windows.Media.Color;
 using Application = System.Windows.Application;
 using Menu = System.Windows.Controls.Menu;
@@ -14,23 +11,12 @@ using MenuItem = System.Windows.Controls.MenuItem;
 using MessageBox = System.Windows.MessageBox;
 using System.Speech.Synthesis;
 using System.Runtime.CompilerServices;
-using Alririo_HotKeys;
-using Alririo_DisplayWidget_OSD;
-using Alririo_DisplayWidget_OSD.Elements;
-using Alririo_DisplayWidget_OSD.Controls;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using HID_Timestamp_and_RawData;
 using System.Windows.Controls.Primitives;
-using HidSharp;
-using BrightnessSingalDelaySetting;
-using AutoUpgradeWithInstall;
-using System.Threading.Tasks.Sources;
 using System.IO.Ports;
-using Peaq_RGBKB;
 using BelveZa.Alririo_Class;
 using System.Net.NetworkInformation;
-using Alririo_DisplayWidget_NVIDIA;
 
 namespace WelmeTo
 {

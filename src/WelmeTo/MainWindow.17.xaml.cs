@@ -18,13 +18,10 @@ using System.Windows.Interop;
 using Drawing = System.Drawing;
 using Forms = System.Windows.Forms;
 using BelveZa.Alririo_Class;
-using WelmeTo.Page;
-using AlririoRawInputHook;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using BelveZa.Alririo_Binding;
 
 namespace WelmeTo
 {

@@ -10,19 +10,13 @@ using System.Windows.Media;
 using BelveZa;
 using BelveZa.Alririo_Class;
 using BelveZa.Page;
-using BelveZa.Page.MCCS_UI;
-using AlririoLogsSystem;
-using AutoUpgradeTool;
-using static WelmeTo.SyncProcessing;
 using Brush = System.Windows.Media.Brush;
 using Brushes = System.Windows.Media.Brushes;
 using Button = System.Windows.Controls.Button;
 using ColorConverter = System.Windows.Media.ColorConverter;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
-using OnTopReplica;
 using System.Windows.Forms;
-using static BelveZa.Page.MCCS_UI.ExampleAnimation;
 using Label = System.Windows.Controls.Label;
 
 namespace WelmeTo

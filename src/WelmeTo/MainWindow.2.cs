@@ -27,9 +27,6 @@ using System.Windows.Navigation;
 using System.Reflection;
 
 
-using static Keyboard.Device;
-using static Keyboard.Device.usb;
-using AutoUpgradeTool;
 
 namespace WelmeTo
 {

@@ -29,10 +29,8 @@ using System.Web;
 
 using SLAB_HID_DEVICE;
 using System.Configuration;
-using OpenCvSharp;
 using AutoUpgradeTool;
 using BelveZa.Alririo_Class;
-using OpenCvSharp.Extensions;
 
 namespace WelmeTo
 {
@@ -89,7 +87,6 @@ namespace WelmeTo
         private double[] location_displaybutton_top = new double[8] { 39.0, 39.0, 39.0, 39.0, 164.0, 164.0, 164.0, 164.0 };
         private int sRGB_UI_positon_index = 2, REC709_UI_positon_index = 3;
 
-        private const int MCCS_DETECT_COUNT = 10;
         public Alririo_MCU_Sensor Sensor_MUC_API = new Alririo_MCU_Sensor();
 
         private int[] loc_ColorProfile_L = new int[11];
@@ -130,7 +127,6 @@ namespace WelmeTo
         private int[] loc_User3_ColorProfile_border_Bottom = new int[11];
 
         private bool[] bool_is_PJT_Device = new bool[10] { false, false, false, false, false, false, false, false, false, false };
-        private const int Max_PJT_Support_Display_mode = 16;
         private int previousAimpointColor = 1;
 
         private List<string> g_hotkey_kb_SplitScreen = new List<string> { "0", "" };

@@ -8,34 +8,24 @@ using System.Windows.Navigation;
 // COM port
 using System.IO.Ports;
 
-using WelmeTo.Page;
 using System.Windows.Threading;
-using Alririo_DisplayWidget_MessageBox;
 using System.ComponentModel;
 
-using Alririo_RawInputHook;
-using AlririoRawInputHook;
-using Alririo_IndependentOSD;
 
 using System.Management;
 
-using AutoUpgradeTool;
 
 using System.Security.Cryptography;
 
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using OpenCvSharp;
-using OpenCvSharp.Extensions;
 
 using System.Xml.Linq;
-using Alririo_DisplayWidget_PickScreenColornew;
 
 using Microsoft.Win32;
 
 using System.Windows.Automation.Peers;
 using System.Web.Script.Serialization;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace WelmeTo
 {

@@ -9,8 +9,6 @@ using BelveZa.Page;
 using WelmeTo;
 using BelveZa.Alririo_Class;
 using AlririoKBRawInputHook;
-using OpenCvSharp;
-using OpenCvSharp.Extensions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;

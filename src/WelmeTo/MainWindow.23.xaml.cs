@@ -18,8 +18,6 @@ using System.Windows.Interop;
 using System.Xml.Linq;
 using System.IO.Pipes;
 using System.Threading;
-using OpenCvSharp;
-using OpenCvSharp.Extensions;
 using Process = System.Diagnostics.Process;
 using Application = System.Windows.Application;
 using Window = System.Windows.Window;

@@ -11,20 +11,12 @@ using System.Windows.Media.Animation;
 using System.Windows.Media;
 using BelveZa.Alririo_Class;
 
-using WelmeTo.Alririo_Class;
-using Automation;
 using Microsoft.Win32;
 using System.Windows.Interop;
 using System.Speech.Synthesis;
 using System.Windows.Media.Imaging;
 using System.Windows.Resources;
-using AlririoMCCS_API_Wrapper_v2;
-using OpenCvSharp;
-using INIFileParser;
-using INIFileParser.Accessor;
-using OpenCvSharp.Extensions;
 using System.Drawing;
-using AutoUpgradeTool;
 using System.Diagnostics.Eventing.Reader;
 using System.Runtime.InteropServices.ComTypes;
 

@@ -15,24 +15,19 @@ using System.Threading;
 
 using System.Speech.Synthesis;
 using System.Speech.Recognition;
-using Alririo_RawInputHook_UtilityClass;
-using OpenCvSharp;
 using DObject = System.Drawing.Point;
 using System.Drawing;
 using Convert = System.Convert;
 using Color = System.Drawing.Color;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
-using WelmeTo.Template;
 using WelmeTo;
 using static BelveZa.Alririo_Class.AlririoMCCS_Projector_API;
 using static BelveZa.Alririo_Class.Alririo_Special_Model_List;
-using static WelmeTo.Template.OSD_Template_DateType;
 using static WelmeTo.MainWindow;
 using System.IO.Ports;
 using Microsoft.Win32;
 using WinF = System.Windows.Forms;
-using static Alririo_RawInputHook_UtilityClass.HidSharp_BrightKeyBoard_API;
 
 
 
@@ -41,82 +36,6 @@ namespace WelmeTo
   public partial class MainWindow : System.Windows.Window, INotifyPropertyChanged
   {
 
-    private const int MCCS_DETECT_COUNT = 10;
-    private UInt32 MCCS_Max = 0;
-    private UInt32 MCCS_Cur = 0;
-    private bool MCCS_status = false;
-    private UInt32 current_display_mode_VCPCode = 0;
-
-
-    private const int Max_Support_Display_mode = 13;
-    private const int Max_PJT_Support_Display_mode = 16;
-    private int[] Alririo_PJT_DisplayMode_supprt_list_LowByte;
-    private int[] Alririo_PJT_DisplayMode_supprt_list_HighByte;
-    public bool new_UserMode = false;
-    public static List<string> ModeLists { get; set; }
-    public bool Game1IsPressed { get; set; }
-    public bool Game2IsPressed { get; set; }
-    public bool Game3IsPressed { get; set; }
-    public bool UserIsPressed { get; set; }
-    public bool StandardIsPressed { get; set; }
-    public bool ECOIsPressed { get; set; }
-    public bool GraphicIsPressed { get; set; }
-    public bool MovieIsPressed { get; set; }
-    public bool sRGBIsPressed { get; set; }
-    public bool RGB1_IsPressed { get; set; }
-    public bool RGB2_IsPressed { get; set; }
-    public bool RGB3_IsPressed { get; set; }
-    public bool ReadingIsPressed { get; set; }
-    public bool DarkroomIsPressed { get; set; }
-    public bool HDRIsPressed { get; set; }
-    public bool Calibration1IsPressed { get; set; }
-    public bool Calibration2IsPressed { get; set; }
-    public bool PJT_BrightIsPressed { get; set; }
-    public bool PJT_PresentationIsPressed { get; set; }
-    public bool PJT_StandardIsPressed { get; set; }
-    public bool PJT_REC709IsPressed { get; set; }
-    public bool PJT_MovieIsPressed { get; set; }
-    public bool PJT_DarkCinemaIsPressed { get; set; }
-    public bool PJT_GameDarkIsPressed { get; set; }
-    public bool PJT_GameBrightIsPressed { get; set; }
-    public bool PJT_GameIsPressed { get; set; }
-    public bool PJT_SportsIsPressed { get; set; }
-    public bool PJT_FootballIsPressed { get; set; }
-    public bool PJT_User1IsPressed { get; set; }
-    public bool PJT_User2IsPressed { get; set; }
-    public bool PJT_User3IsPressed { get; set; }
-    public bool PJT_UserIsPressed { get; set; }
-    public bool PJT_SilentIsPressed { get; set; }
-    public bool PJT_sRGBIsPressed { get; set; }
-    public bool PJT_EcoProIsPressed { get; set; }
-    public bool PJT_GameAutoIsPressed { get; set; }
-    public bool PJT_DarkFPSIsPressed { get; set; }
-    public bool PJT_BrightFPSIsPressed { get; set; }
-
-    internal System.Windows.Controls.Grid Grid_PJT_Bright;
-    internal System.Windows.Controls.Grid Grid_PJT_Presentation;
-    internal System.Windows.Controls.Grid Grid_PJT_Standard;
-    public System.Windows.Controls.Grid Grid_PJT_Rec709;
-    internal System.Windows.Controls.Grid Grid_PJT_Movie;
-    internal System.Windows.Controls.Grid Grid_PJT_DarkCinema;
-    internal System.Windows.Controls.Grid Grid_PJT_GameDark;
-    internal System.Windows.Controls.Grid Grid_PJT_GameBright;
-    internal System.Windows.Controls.Grid Grid_PJT_Game;
-    internal System.Windows.Controls.Grid Grid_PJT_Sports;
-    internal System.Windows.Controls.Grid Grid_PJT_Football;
-    internal System.Windows.Controls.Grid Grid_PJT_User3;
-    internal System.Windows.Controls.Grid Grid_PJT_User2;
-    internal System.Windows.Controls.Grid Grid_PJT_User1;
-    internal System.Windows.Controls.Grid Grid_PJT_User;
-    internal System.Windows.Controls.Grid Grid_PJT_Silent;
-    internal System.Windows.Controls.Grid Grid_PJT_sRGB;
-    internal System.Windows.Controls.Grid Grid_PJT_EcoPro;
-    internal System.Windows.Controls.Grid Grid_PJT_GameAuto;
-    internal System.Windows.Controls.Grid Grid_PJT_DarkFPS;
-    internal System.Windows.Controls.Grid Grid_PJT_BrightFPS;
-
-    private double[] location_displaybutton_left;
-    private double[] location_displaybutton_top;
     /// <summary>
     /// Asks the projector which picture modes it supports and rebuilds the mode panel from the
     /// answer. Each mode has one bit in one of two 16-bit words. Returns the status of that query.

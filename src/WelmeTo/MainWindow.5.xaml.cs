@@ -12,7 +12,6 @@ using System.Windows.Navigation;
 using System.Linq;
 using BelveZa.Page;
 using BelveZa.Alririo_Class;
-using WelmeTo.Floating;
 using System.Drawing;
 using System.Web.Script.Serialization;
 using Microsoft.Win32;
@@ -731,8 +730,8 @@ namespace WelmeTo
         #region Init AppList item
         public void Alririo_Init_ReadAppList_From_Registry()
         {
-            // The list read from the registry is stored only in a local and never used.
-            List<AlririoDisplayMode_List> pre_applist_list_reg = AlririoReadWriteRegistry.AlririoGetAppList_from_Registry_with_ICON(Curr_Model);
+            // Refills the static AppList_* lists of AlririoReadWriteRegistry; the result is unused.
+            AlririoReadWriteRegistry.AlririoGetAppList_from_Registry_with_ICON(Curr_Model);
         }
         #endregion
 

@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using BelveZa.Alririo_Class;
-using static BelveZa.MCCS_API;
-using static BelveZa.Alririo_Class.AlririoDDCCI_API;
 
 namespace WelmeTo
 {

@@ -7,8 +7,6 @@ using System.Speech.Recognition;
 using System.Windows.Forms;
 using System.ComponentModel;
 using AutoUpgradeTool;
-using OpenCvSharp;
-using OpenCvSharp.Extensions;
 using BelveZa;
 using Control = System.Windows.Controls.Control;
 using Window = System.Windows.Window;

@@ -7,12 +7,10 @@ using System.ComponentModel;
 using System.Drawing;
 using Window = System.Windows.Window;
 using Path = System.IO.Path;
-using MessageBox = AlririoUI.AlririoMessageBox;
 using Exception = System.Exception;
 using Point = System.Windows.Point;
 using ColorConverter = System.Windows.Media.ColorConverter;
 using Color = System.Windows.Media.Color;
-using Isolated.Regional;
 using System.Web.Script.Serialization;
 using BelveZa;
 

@@ -11,82 +11,6 @@ namespace WelmeTo
     public partial class MainWindow : Window, System.ComponentModel.INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
         /// <summary>
-        /// The generated InitializeComponent connects these fields to the named XAML elements
-        /// through IComponentConnector. They stay null until then, so calling any set_*_button_UI
-        /// method earlier throws a NullReferenceException on the first access. Each preset has one
-        /// button and one caption label, and the two must be updated together.
-        /// </summary>
-        internal System.Windows.Controls.Button button_mode1_PJT_bright;
-        internal System.Windows.Controls.Label label_mode1_PJT_bright;
-        internal System.Windows.Controls.Button button_mode1_PJT_presentation;
-        internal System.Windows.Controls.Label label_mode1_PJT_presentation;
-        internal System.Windows.Controls.Button button_mode1_PJT_standard;
-        internal System.Windows.Controls.Label label_mode1_PJT_standard;
-        internal System.Windows.Controls.Button button_mode1_PJT_Rec709;
-        internal System.Windows.Controls.Label label_mode1_PJT_Rec709;
-        internal System.Windows.Controls.Button button_mode1_PJT_movie;
-        internal System.Windows.Controls.Label label_mode1_PJT_movie;
-        internal System.Windows.Controls.Button button_mode1_PJT_DarkCinema;
-        internal System.Windows.Controls.Label label_mode1_PJT_DarkCinema;
-        internal System.Windows.Controls.Button button_mode1_PJT_GameDark;
-        internal System.Windows.Controls.Label label_mode1_PJT_GameDark;
-        internal System.Windows.Controls.Button button_mode1_PJT_GameBright;
-        internal System.Windows.Controls.Label label_mode1_PJT_GameBright;
-        internal System.Windows.Controls.Button button_mode1_PJT_game;
-        internal System.Windows.Controls.Label label_mode1_PJT_game;
-        internal System.Windows.Controls.Button button_mode1_PJT_sports;
-        internal System.Windows.Controls.Label label_mode1_PJT_sports;
-        internal System.Windows.Controls.Button button_mode1_PJT_football;
-        internal System.Windows.Controls.Label label_mode1_PJT_football;
-        internal System.Windows.Controls.Button button_mode1_PJT_user3;
-        internal System.Windows.Controls.Label label_mode1_PJT_user3;
-        internal System.Windows.Controls.Button button_mode1_PJT_user2;
-        internal System.Windows.Controls.Label label_mode1_PJT_user2;
-        internal System.Windows.Controls.Button button_mode1_PJT_user1;
-        internal System.Windows.Controls.Label label_mode1_PJT_user1;
-        internal System.Windows.Controls.Button button_mode1_PJT_user;
-        internal System.Windows.Controls.Label label_mode1_PJT_user;
-        internal System.Windows.Controls.Button button_mode1_PJT_silent;
-        internal System.Windows.Controls.Label label_mode1_PJT_silent;
-        internal System.Windows.Controls.Button button_mode1_PJT_sRGB;
-        internal System.Windows.Controls.Label label_mode1_PJT_sRGB;
-        internal System.Windows.Controls.Button button_mode1_PJT_EcoPro;
-        internal System.Windows.Controls.Label label_mode1_PJT_EcoPro;
-        internal System.Windows.Controls.Button button_mode1_PJT_GameAuto;
-        internal System.Windows.Controls.Label label_mode1_PJT_GameAuto;
-        internal System.Windows.Controls.Button button_mode1_PJT_DarkFPS;
-        internal System.Windows.Controls.Label label_mode1_PJT_DarkFPS;
-        internal System.Windows.Controls.Button button_mode1_PJT_BrightFPS;
-        internal System.Windows.Controls.Label label_mode1_PJT_BrightFPS;
-
-        /// <summary>
-        /// Each of these flags records whether its preset is the active one. The set_*_button_UI
-        /// methods keep the rule that exactly one flag is true after they run. Other code that
-        /// assigns these flags directly bypasses that rule and the matching visuals.
-        /// </summary>
-        public bool PJT_BrightIsPressed { get; set; }
-        public bool PJT_PresentationIsPressed { get; set; }
-        public bool PJT_StandardIsPressed { get; set; }
-        public bool PJT_REC709IsPressed { get; set; }
-        public bool PJT_MovieIsPressed { get; set; }
-        public bool PJT_DarkCinemaIsPressed { get; set; }
-        public bool PJT_GameDarkIsPressed { get; set; }
-        public bool PJT_GameBrightIsPressed { get; set; }
-        public bool PJT_GameIsPressed { get; set; }
-        public bool PJT_SportsIsPressed { get; set; }
-        public bool PJT_FootballIsPressed { get; set; }
-        public bool PJT_User1IsPressed { get; set; }
-        public bool PJT_User2IsPressed { get; set; }
-        public bool PJT_User3IsPressed { get; set; }
-        public bool PJT_UserIsPressed { get; set; }
-        public bool PJT_SilentIsPressed { get; set; }
-        public bool PJT_sRGBIsPressed { get; set; }
-        public bool PJT_EcoProIsPressed { get; set; }
-        public bool PJT_GameAutoIsPressed { get; set; }
-        public bool PJT_DarkFPSIsPressed { get; set; }
-        public bool PJT_BrightFPSIsPressed { get; set; }
-
-        /// <summary>
         /// Makes Game the single active preset. Exactly one IsPressed flag ends up true, the game
         /// button shows its "_press" background, the game caption turns white, and the other twenty
         /// presets go back to their normal look. The three set_*_button_UI methods share this
@@ -97,9 +21,8 @@ namespace WelmeTo
         {
             // Every flag is written, not only the old and new ones, because this method never
             // reads which preset was active. Leaving one out would let two presets count as
-            // pressed at once. These are plain auto-properties, so assigning them raises no
-            // PropertyChanged even though the class implements INotifyPropertyChanged. Anything
-            // bound to them sees the change only when it reads the value again.
+            // pressed at once. Each flag's setter raises PropertyChanged only when its value
+            // actually changes, so writing a flag that already holds the value notifies nothing.
             PJT_User1IsPressed = false;
             PJT_User2IsPressed = false;
             PJT_User3IsPressed = false;

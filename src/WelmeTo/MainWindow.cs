@@ -11,7 +11,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using BelveZa.Alririo_Class;
 using System.Windows.Interop;
-using MonitorInfo = BelveZa.Alririo_Class.COM_APIs.MonitorInfo;
 using System.IO.Pipes;
 using System.ComponentModel;
 using System.Windows.Media.Animation;

@@ -59,7 +59,6 @@ namespace WelmeTo
         private UInt16 Previos_GamepadKeycode;
         uint current_select_PartitionType;
         IntPtr handle;
-        private bool ScreenSplit_remind_is_show;
         private int ShowPreview_Position_X;
         private int ShowPreview_Position_Y;
         private int ShowPreview_Position_Width;
@@ -68,8 +67,6 @@ namespace WelmeTo
         private int Is_Customize_value_1;
         private int Is_Customize_value_2;
         private int Customize_select_template;
-        private int Remind_shift_value_1;
-        private int Remind_shift_value_2;
 
         // 0 -> Non-alririo; 1 -> Alririo MNT; 2 -> Alririo PJT
         private int Device_Category;
@@ -124,50 +121,7 @@ namespace WelmeTo
         const int HOTKEY_NIGHTVISION_INDEX = 2;
         const int HOTKEY_SPLITSCREEN_INDEX = 3;
 
-        /// <summary>
-        /// The native library keeps only a function pointer to the delegate handed to SetCallback.
-        /// Holding the delegate in a field keeps it reachable. If it were only a local, the garbage
-        /// collector could reclaim it and a later native call would jump into freed memory. Keep
-        /// this field alive for as long as the callback stays registered.
-        /// </summary>
-        private Callback mInstance;
-        /// <summary>
-        /// Holds the delegate passed to PJT_SetCallback for the same reason: the projector library
-        /// calls back through a raw pointer that does not keep the delegate alive.
-        /// </summary>
-        private Callback PJT_mInstance;
-        /// <summary>
-        /// Holds the delegate passed to ScreenSplit_SetCallback so it outlives the registration.
-        /// </summary>
-        private Callback ScreenSplit_mInstance;
-
-        //Button press keyboard hotkey
-        private bool _Game1IsPressed = false;
-        private bool _Game2IsPressed = false;
-        private bool _Game3IsPressed = false;
-        private bool _UserIsPressed = false;
-        private bool _StandardIsPressed = false;
-        private bool _ECOIsPressed = false;
-        private bool _GraphicIsPressed = false;
-        private bool _MovieIsPressed = false;
-        private bool _sRGBIsPressed = false;
-        private bool _RGB1_IsPressed = false;
-        private bool _RGB2_IsPressed = false;
-        private bool _RGB3_IsPressed = false;
-        private bool _ReadingIsPressed = false;
-        private bool _DarkroomIsPressed = false;
-        private bool _HDRIsPressed = false;
-        private bool _Calibration1IsPressed = false;
-        private bool _Calibration2IsPressed = false;
-
         // PJT
-        private bool _PJT_BrightIsPressed = false;
-        private bool _PJT_PresentationIsPressed = false;
-        private bool _PJT_StandardIsPressed = false;
-        private bool _PJT_REC709IsPressed = false;
-        private bool _PJT_MovieIsPressed = false;
-        private bool _PJT_DarkCinemaIsPressed = false;
-        private bool _PJT_GameDarkIsPressed = false;
         private bool _PJT_GameBrightIsPressed = false;
         private bool _PJT_GameIsPressed = false;
         private bool _PJT_SportsIsPressed = false;
@@ -182,28 +136,6 @@ namespace WelmeTo
         private bool _PJT_GameAutoIsPressed = false;
         private bool _PJT_DarkFPSIsPressed = false;
         private bool _PJT_BrightFPSIsPressed = false;
-
-
-        //IsPressed
-        private bool _AlririoMonitorIsPressed = false;
-        private bool _NonAlririoMonitorIsPressed = false;
-        private bool _PredatorMonitorIsPressed = false;
-        private bool _AlririoProjectorIsPressed = false;
-        private bool _ScreenSplit_0_IsPressed = false;
-        private bool _ScreenSplit_1_IsPressed = false;
-        private bool _ScreenSplit_2_IsPressed = false;
-        private bool _ScreenSplit_3_IsPressed = false;
-        private bool _ScreenSplit_4_IsPressed = false;
-        private bool _ScreenSplit_5_IsPressed = false;
-        private bool _ScreenSplit_6_IsPressed = false;
-        private bool _ScreenSplit_7_IsPressed = false;
-        private bool _ScreenSplit_8_IsPressed = false;
-        private bool _ScreenSplit_9_IsPressed = false;
-        private bool _ScreenSplit_10_IsPressed = false;
-        private bool _ScreenSplit_11_IsPressed = false;
-        private bool _ScreenSplit_12_IsPressed = false;
-        private bool _ScreenSplit_13_IsPressed = false;        
-        private bool _ScreenSplit_Customize_IsPressed = false;
 
         //for screen split
         private System.Windows.Forms.Control act_control = null;
@@ -638,35 +570,6 @@ namespace WelmeTo
         internal Button Button_ProxiSense_Set;
         internal Button Button_ProxiSense_Get;
         internal ComboBox comboBox_ProxiSense_Selection;
-        #endregion
-
-        #region native callbacks
-        /// <summary>
-        /// Native entry points take no calling convention argument, so the platform default
-        /// applies. The Callback delegate must match the native function signature exactly, or the
-        /// stack is corrupted when the library calls back.
-        /// </summary>
-        [DllImport("Monitor_MCCS_API.dll", EntryPoint = "SetCallback")]
-        private static extern void SetCallback(Callback fn);
-
-        [DllImport("Monitor_MCCS_API.dll", EntryPoint = "SetAppNameCallback")]
-        private static extern void SetAppNameCallback();
-
-        [DllImport("Projector_MCCS_API.dll", EntryPoint = "PJT_SetCallback")]
-        private static extern void PJT_SetCallback(Callback fn);
-
-        [DllImport("Projector_MCCS_API.dll", EntryPoint = "PJT_SetAppNameCallback")]
-        private static extern void PJT_SetAppNameCallback();
-
-        /// <summary>
-        /// The screen split library has its own callback slot, separate from the monitor and
-        /// projector libraries. Registering one does not register the others.
-        /// </summary>
-        [DllImport("ScreenSplit_API.dll", EntryPoint = "ScreenSplit_SetCallback")]
-        private static extern void ScreenSplit_SetCallback(Callback fn);
-
-        [DllImport("ScreenSplit_API.dll", EntryPoint = "ScreenSplit_SetAppNameCallback")]
-        private static extern void ScreenSplit_SetAppNameCallback();
         #endregion
     }
 }

@@ -7,9 +7,7 @@ using System.Windows.Media.Animation;
 
 using MessageBox = System.Windows.MessageBox;
 using System.Drawing.Drawing2D;
-using BelveZa.Alririo_Class.Alririo_Process_Manager;
 using System.Windows.Interop;
-using BelveZa.Alririo_Class.Alririo_Image_Processing;
 using Point = System.Drawing.Point;
 
 namespace BelveZa.Page

@@ -2,9 +2,6 @@ using Microsoft.Win32;
 using System.Windows;
 using System.Windows.Controls;
 using WelmeTo;
-using Alririo.Hotkey;
-using Alririo.Hotkey.Function;
-using Alririo.Gaming.Presets.Control;
 using System.Windows.Media.Animation;
 
 

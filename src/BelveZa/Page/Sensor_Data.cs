@@ -15,10 +15,7 @@ using System.Diagnostics;
 using System.Threading;
 
 using System.Windows.Interop;
-using AlririoNumericalVoiceData;
 
-using OpenCvSharp;
-using OpenCvSharp.Extensions;
 
 namespace BelveZa.Page
 {
