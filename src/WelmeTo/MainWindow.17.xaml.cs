@@ -457,6 +457,7 @@ namespace WelmeTo
 
             AlririoReadWriteRegistry.Alririo_Set_SplitType_to_Registry(Curr_Model, Curr_DriverID, 14);
             Default_Template_setting(14);
+            Customize_Page_Show();
         }
 
         /// <summary>

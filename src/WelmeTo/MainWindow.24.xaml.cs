@@ -392,7 +392,8 @@ namespace WelmeTo
 		{
 			// Checking starts sensor notifications for this window handle; unchecking unregisters
 			// them.
-			Sensor_MUC_API.InitMCU(handle);
+			Sensor_MUC_API.InitMCU(new System.Windows.Interop.WindowInteropHelper(this).Handle);
+			ReadSensorData();
 		}
 
 		private void Toggle_Sensor_Unchecked(object sender, RoutedEventArgs e)
@@ -530,6 +531,10 @@ namespace WelmeTo
 			button_Confirm_Cancel.Opacity = 0.3;
 
 			image_waiting_gif_Administrator.Visibility = Visibility;
+			// The elevated copy opens the overclock page: App reads the flag under "Overclock",
+			// GotoOverclockPage_AfterRelaunch under the model name.
+			BelveZa.Alririo_Class.AlririoReadWriteRegistry.AlririoSetSupportFunction_to_Registry("Overclock", "RelaunchOverclockPage", true);
+			BelveZa.Alririo_Class.AlririoReadWriteRegistry.AlririoSetSupportFunction_to_Registry(Get_Mondel_Name(), "RelaunchOverclockPage", true);
 			BelveZa.Alririo_Class.Alririo_RunAsAdministrator.RunAsAdministrator();
 			Grid_Confrim_Administator.Visibility = Visibility.Hidden;
 			frame_main_page.Visibility = Visibility.Hidden;

@@ -360,7 +360,8 @@ namespace WelmeTo
                                 AppSync_Grid.Opacity = 1;
                                 label_warning_message.Visibility = Visibility.Hidden;
                                 IsShowNotSupport_Message = false;
-
+                                // The EcoPro switch shows only for a projector that reports it.
+                                Toggle_EcoPro.Visibility = label_EcoPro.Visibility = Alririo_Query_PJT_Support_EcoPro() ? Visibility.Visible : Visibility.Hidden;
                             }
                         }
 
@@ -372,6 +373,7 @@ namespace WelmeTo
 
 
                         Device_Category = 1;
+                        Toggle_EcoPro.Visibility = label_EcoPro.Visibility = Visibility.Hidden;
 
                         DateTime start = DateTime.Now;
 

@@ -180,6 +180,15 @@ namespace WelmeTo
  
                     if1stFocus = false;
                     break;
+
+                case WindowMessage.WM_DEVICECHANGE:
+                    // DBT_DEVICEARRIVAL: a newly plugged device starts the USB display when the
+                    // user chose to connect it automatically.
+                    if (wide == 0x8000 && Is_Enable_Auto_USB_Display)
+                    {
+                        FireAndWait_Call_USB_Display();
+                    }
+                    break;
             
                 case WindowMessage.WM_INPUT:
                     // Raw gamepad input arrives here only because OnSourceInitialized registered

@@ -195,7 +195,7 @@ namespace BelveZa.Alririo_Class
 
                     USBDisplay_Process.StartInfo.FileName = "USBDisplay\\AlririoSmartConsole.exe";
                     // The window commands above find the tool by process name, not by this title.
-                    USBDisplay_Process.StartInfo.Arguments = "--window-title \"Alririo Smart Console\" ";
+                    USBDisplay_Process.StartInfo.Arguments = "--window-title \"Alririo Smart Console\" " + (WelmeTo.MainWindow.Is_USB_Display_60FPS ? "--max-fps 60" : "--max-fps 30");
 
                     USBDisplay_Process.StartInfo.CreateNoWindow = true;
                     USBDisplay_Process.StartInfo.WindowStyle = ProcessWindowStyle.Normal;

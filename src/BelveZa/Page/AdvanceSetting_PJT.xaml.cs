@@ -1943,8 +1943,13 @@ namespace BelveZa.Page
 
 
         //Reset for factory setting
+        /// <summary>
+        /// The projector library has no reset call, so, as on the monitor page, the reset puts
+        /// back the values the page read when it opened.
+        /// </summary>
         public void FactoryReset_monitor_setting()
         {
+            Reback_monitor_setting();
         }
 
         //Reback for user setting

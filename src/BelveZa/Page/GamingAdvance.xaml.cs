@@ -32,12 +32,17 @@ namespace BelveZa.Page
             Form.frame_main_page.Visibility = Visibility.Hidden;
         }
 
+        /// <summary>
+        /// The page holds no setting of its own, so OK and Cancel both leave it like Back.
+        /// </summary>
         private void button_OK_Click(object sender, RoutedEventArgs e)
         {
+            button_BackToGameView_Click(sender, e);
         }
 
         private void button_Cancel_Click(object sender, RoutedEventArgs e)
         {
+            button_BackToGameView_Click(sender, e);
         }
 
         #endregion
@@ -46,8 +51,12 @@ namespace BelveZa.Page
         {
         }
 
+        /// <summary>
+        /// Games are added through the same page as on the app sync tab.
+        /// </summary>
         private void Button_AddGame_Click(object sender, RoutedEventArgs e)
         {
+            NavigationService.Navigate(new AddApp());
         }
     }
 }
