@@ -1,0 +1,266 @@
+/*
+ * Stand-in for Monitor_MCCS_API.dll, the maker's native library that talks DDC/CI (MCCS) to its
+ * monitors and switches picture modes per application (app sync).
+ * It behaves as one monitor per display index: init_MCCS picks the display, every Set is kept
+ * for that display and every Get answers from what was kept. Ranges and mode numbers follow
+ * AlririoMonitor_VCPCode_spec. It keeps the app sync list and the callback, but it watches no
+ * windows, so it never calls the callback by itself. Nothing is sent to real hardware.
+ * Called through src/BelveZa/Alririo_Class/AlririoMCCS_API.cs and MainWindow's SetCallback
+ * imports.
+ */
+#include <string.h>
+
+#ifdef _WIN32
+#define API __declspec(dllexport)
+#define CB_CALL __stdcall
+#else
+#define API __attribute__((visibility("default")))
+#define CB_CALL
+#endif
+
+typedef int BOOL32;                 /* a managed bool is a 4-byte BOOL */
+typedef unsigned short WCHAR16;     /* LPWStr strings are UTF-16 */
+typedef int (CB_CALL *AppCallback)(const char *app_name);
+
+#define MAX_DISPLAYS 16
+#define MAX_APPS 64
+#define MAX_NAME 260
+
+enum { BRIGHTNESS, CONTRAST, RGAIN, GGAIN, BGAIN, BLACKBOOST, BLUELIGHT, COLORTEMP, DISPLAYMODE,
+       GAMMA, KEYLOCK, OD, POWERINDICATOR, POWERKEY, REFRESHRATE, SPK_VOLUME, SATURATION, USBPORT,
+       COLORSPACE, COLORSENSE, LIGHTSENSE, LIGHTING, PROXISENSE, POWERMODE, NUM_SETTINGS };
+
+/* smallest, largest and factory value of each setting */
+static const unsigned int range[NUM_SETTINGS][3] = {
+    {0, 100, 100}, {0, 100, 50}, {0, 100, 100}, {0, 100, 100}, {0, 100, 100}, {0, 10, 5},
+    {0, 4, 0}, {0, 4, 1}, {0, 17, 1}, {0, 4, 2}, {0, 1, 0}, {0, 2, 1}, {0, 1, 1}, {0, 1, 0},
+    {0, 1, 0}, {0, 100, 50}, {0, 100, 50}, {0, 2, 0}, {0, 6, 1}, {0, 3, 0}, {0, 3, 0}, {0, 9, 0},
+    {0, 3, 0}, {1, 5, 1} };
+
+static unsigned int settings[MAX_DISPLAYS][NUM_SETTINGS];
+static int initialised[MAX_DISPLAYS];
+static int current = -1;            /* display opened by init_MCCS, -1 when none */
+
+static struct { WCHAR16 exe[MAX_NAME]; int mode; } apps[MAX_APPS];
+static int app_count;
+static unsigned int default_mode;   /* mode for windows not in the list */
+static int hooked, reporting;
+static AppCallback callback;
+
+static struct { WCHAR16 path[MAX_NAME]; int x, y, rotation; } screens[MAX_DISPLAYS];
+static int screen_count;
+
+static int wcmp(const WCHAR16 *a, const WCHAR16 *b)
+{
+    while (*a && *a == *b) { a++; b++; }
+    return *a - *b;
+}
+
+static void wcopy(WCHAR16 *dst, const WCHAR16 *src)
+{
+    int i = 0;
+    while (src && src[i] && i < MAX_NAME - 1) { dst[i] = src[i]; i++; }
+    dst[i] = 0;
+}
+
+static void factory_reset(int d)
+{
+    for (int s = 0; s < NUM_SETTINGS; s++) settings[d][s] = range[s][2];
+}
+
+static BOOL32 get2(int s, unsigned int *cur, unsigned int *max)
+{
+    if (current < 0) return 0;
+    *cur = settings[current][s];
+    *max = range[s][1];
+    return 1;
+}
+
+static BOOL32 get3(int s, unsigned int *min, unsigned int *cur, unsigned int *max)
+{
+    if (current < 0) return 0;
+    *min = range[s][0];
+    return get2(s, cur, max);
+}
+
+static BOOL32 set(int s, unsigned int value)
+{
+    if (current < 0 || value < range[s][0] || value > range[s][1]) return 0;
+    settings[current][s] = value;
+    return 1;
+}
+
+/* ---- connection ---- */
+API BOOL32 init_MCCS(int index, const WCHAR16 *device_name, BOOL32 clone, int clone_index)
+{
+    (void)clone; (void)clone_index;
+    if (index < 0 || index >= MAX_DISPLAYS || device_name == NULL) return 0;
+    if (!initialised[index]) { factory_reset(index); initialised[index] = 1; }
+    current = index;
+    return 1;
+}
+API void FreePhysicalMonitor(void) { current = -1; }
+API int Alririo_get_Monitor_index(void) { return current; }
+
+/* ---- queries ---- */
+/* bits 0-8: Darkroom, Reading, HDR, Rec.709, sRGB, AdobeRGB, Game3, Game2, Game1 */
+API BOOL32 Monitor_Query_SupportDisplayMode(unsigned int *list, unsigned int *max)
+{
+    if (current < 0) return 0;
+    *list = 0x1FF;
+    *max = range[DISPLAYMODE][1];
+    return 1;
+}
+API BOOL32 Monitor_Query_ModelCategory(unsigned int *cur, unsigned int *max)
+{
+    if (current < 0) return 0;
+    *cur = 1;                       /* a general monitor */
+    *max = 3;
+    return 1;
+}
+API void Monitor_Get_VCP_Support_List(void) { }
+API void Monitor_Decode_VCP_String(BOOL32 *od, BOOL32 *fps, BOOL32 *spk) { *od = 1; *fps = 1; *spk = 1; }
+
+/* standard MCCS codes this monitor answers */
+API BOOL32 Monitor_Get_VCP_code(int code, unsigned int *cur, unsigned int *max)
+{
+    switch (code) {
+    case 0x10: return get2(BRIGHTNESS, cur, max);
+    case 0x12: return get2(CONTRAST, cur, max);
+    case 0x16: return get2(RGAIN, cur, max);
+    case 0x18: return get2(GGAIN, cur, max);
+    case 0x1A: return get2(BGAIN, cur, max);
+    case 0x62: return get2(SPK_VOLUME, cur, max);
+    case 0x8A: return get2(SATURATION, cur, max);
+    case 0xD6: return get2(POWERMODE, cur, max);
+    case 0xDC: return get2(DISPLAYMODE, cur, max);
+    default: return 0;
+    }
+}
+
+/* The stand-in has no serial number to give: both values zero say so. */
+API BOOL32 Monitor_Get_SN(unsigned int *cur, unsigned int *max, int index, int wait_time)
+{
+    (void)index; (void)wait_time;
+    if (current < 0) return 0;
+    *cur = 0;
+    *max = 0;
+    return 1;
+}
+
+/* ---- get ---- */
+API BOOL32 Monitor_GET_Brightness(unsigned int *a, unsigned int *b, unsigned int *c) { return get3(BRIGHTNESS, a, b, c); }
+API BOOL32 Monitor_GET_Contrast(unsigned int *a, unsigned int *b, unsigned int *c) { return get3(CONTRAST, a, b, c); }
+API BOOL32 Monitor_GET_Rgain(unsigned int *a, unsigned int *b, unsigned int *c) { return get3(RGAIN, a, b, c); }
+API BOOL32 Monitor_GET_Ggain(unsigned int *a, unsigned int *b, unsigned int *c) { return get3(GGAIN, a, b, c); }
+API BOOL32 Monitor_GET_Bgain(unsigned int *a, unsigned int *b, unsigned int *c) { return get3(BGAIN, a, b, c); }
+API BOOL32 Monitor_GET_BlackBoost(unsigned int *c, unsigned int *m) { return get2(BLACKBOOST, c, m); }
+API BOOL32 Monitor_GET_BlueLight(unsigned int *c, unsigned int *m) { return get2(BLUELIGHT, c, m); }
+API BOOL32 Monitor_GET_ColorTemp(unsigned int *c, unsigned int *m) { return get2(COLORTEMP, c, m); }
+API BOOL32 Monitor_GET_DisplayMode(unsigned int *c, unsigned int *m) { return get2(DISPLAYMODE, c, m); }
+API BOOL32 Monitor_GET_Gamma(unsigned int *c, unsigned int *m) { return get2(GAMMA, c, m); }
+API BOOL32 Monitor_GET_KeyLock(unsigned int *c, unsigned int *m) { return get2(KEYLOCK, c, m); }
+API BOOL32 Monitor_GET_OD(unsigned int *c, unsigned int *m) { return get2(OD, c, m); }
+API BOOL32 Monitor_GET_PowerIndicator(unsigned int *c, unsigned int *m) { return get2(POWERINDICATOR, c, m); }
+API BOOL32 Monitor_GET_PowerKey(unsigned int *c, unsigned int *m) { return get2(POWERKEY, c, m); }
+API BOOL32 Monitor_GET_RefreshRate(unsigned int *c, unsigned int *m) { return get2(REFRESHRATE, c, m); }
+API BOOL32 Monitor_GET_SPK_Volume(unsigned int *c, unsigned int *m) { return get2(SPK_VOLUME, c, m); }
+API BOOL32 Monitor_GET_Saturation(unsigned int *c, unsigned int *m) { return get2(SATURATION, c, m); }
+API BOOL32 Monitor_Get_USBPortSelect(unsigned int *c, unsigned int *m) { return get2(USBPORT, c, m); }
+API void Monitor_GET_ColorSpace(unsigned int *c, unsigned int *m) { get2(COLORSPACE, c, m); }
+API void Monitor_Get_ColorSense(unsigned int *c, unsigned int *m) { get2(COLORSENSE, c, m); }
+API void Monitor_Get_LightSense(unsigned int *c, unsigned int *m) { get2(LIGHTSENSE, c, m); }
+API void Monitor_Get_LightingSelection(unsigned int *c, unsigned int *m) { get2(LIGHTING, c, m); }
+API void Monitor_Get_ProxiSense(unsigned int *c, unsigned int *m) { get2(PROXISENSE, c, m); }
+
+/* ---- set ---- */
+API BOOL32 Monitor_SET_Brightness(unsigned int v) { return set(BRIGHTNESS, v); }
+API BOOL32 Monitor_SET_Rgain(unsigned int v) { return set(RGAIN, v); }
+API BOOL32 Monitor_SET_Ggain(unsigned int v) { return set(GGAIN, v); }
+API BOOL32 Monitor_SET_Bgain(unsigned int v) { return set(BGAIN, v); }
+API BOOL32 Monitor_Set_ColorSpace(unsigned int v) { return set(COLORSPACE, v); }
+/* Values above the last mode are commands (such as saving a mode) and change no setting here. */
+API BOOL32 Monitor_Set_DisplayMode(unsigned int v)
+{
+    if (current < 0) return 0;
+    return v > range[DISPLAYMODE][1] ? 1 : set(DISPLAYMODE, v);
+}
+API void Monitor_SET_Contrast(unsigned int v) { set(CONTRAST, v); }
+API void Monitor_SET_SPK_Volume(unsigned int v) { set(SPK_VOLUME, v); }
+API void Monitor_SET_Saturation(unsigned int v) { set(SATURATION, v); }
+API void Monitor_Set_BlackBoost(unsigned int v) { set(BLACKBOOST, v); }
+API void Monitor_Set_BlueLight(unsigned int v) { set(BLUELIGHT, v); }
+API void Monitor_Set_ColorSense(unsigned int v) { set(COLORSENSE, v); }
+API void Monitor_Set_ColorTemp(unsigned int v) { set(COLORTEMP, v); }
+API void Monitor_Set_Gamma(unsigned int v) { set(GAMMA, v); }
+API void Monitor_Set_LightSense(unsigned int v) { set(LIGHTSENSE, v); }
+API void Monitor_Set_LightingSelection(unsigned int v) { set(LIGHTING, v); }
+API void Monitor_Set_OD(unsigned int v) { set(OD, v); }
+API void Monitor_Set_ProxiSense(unsigned int v) { set(PROXISENSE, v); }
+API void Monitor_Set_RefreshRate(unsigned int v) { set(REFRESHRATE, v); }
+API BOOL32 Monitor_Set_KeyLock(int v) { return set(KEYLOCK, (unsigned int)v); }
+API BOOL32 Monitor_Set_PowerIndicator(int v) { return set(POWERINDICATOR, (unsigned int)v); }
+API BOOL32 Monitor_Set_PowerKey(int v) { return set(POWERKEY, (unsigned int)v); }
+API BOOL32 Monitor_Set_PowerModeControl(int v) { return set(POWERMODE, (unsigned int)v); }
+API BOOL32 Monitor_Set_USBPortSelect(int v) { return set(USBPORT, (unsigned int)v); }
+API void Monitor_Set_FactoryReset(void) { if (current >= 0) factory_reset(current); }
+
+/* ---- app sync ---- */
+API void init_AppSync(void) { app_count = 0; }
+API void alririo_init_windows_evenet_hook(unsigned int mode) { default_mode = mode; hooked = 1; }
+API void alririo_unhook_windows_event(void) { hooked = 0; }
+
+/* TRUE when the executable was already listed; flag 1 (add) then keeps its mode, flag 0 sets it. */
+API BOOL32 alririo_set_app_string(const WCHAR16 *exe, int mode, int flag)
+{
+    for (int i = 0; i < app_count; i++) {
+        if (wcmp(apps[i].exe, exe) == 0) {
+            if (flag == 0) apps[i].mode = mode;
+            return 1;
+        }
+    }
+    if (app_count < MAX_APPS) {
+        wcopy(apps[app_count].exe, exe);
+        apps[app_count++].mode = mode;
+    }
+    return 0;
+}
+
+API void alririo_delete_AppfromList(const WCHAR16 *exe, int index)
+{
+    int i = 0;
+    while (i < app_count && wcmp(apps[i].exe, exe) != 0) i++;
+    if (i == app_count) i = index;
+    if (i < 0 || i >= app_count) return;
+    memmove(&apps[i], &apps[i + 1], (size_t)(app_count - i - 1) * sizeof(apps[0]));
+    app_count--;
+}
+
+API void SetCallback(AppCallback fn) { callback = fn; }
+API void SetAppNameCallback(void) { reporting = (callback != NULL); }
+
+/* ---- screen position and rotation, kept per monitor path ---- */
+static int screen(const WCHAR16 *path)
+{
+    if (path == NULL) return -1;
+    for (int i = 0; i < screen_count; i++)
+        if (wcmp(screens[i].path, path) == 0) return i;
+    if (screen_count == MAX_DISPLAYS) return -1;
+    wcopy(screens[screen_count].path, path);
+    return screen_count++;
+}
+API void Alririo_Get_Screen_Position(const WCHAR16 *path, int *x, int *y)
+{
+    int i = screen(path);
+    if (i >= 0) { *x = screens[i].x; *y = screens[i].y; }
+}
+API void Alririo_Set_Screen_Position(const WCHAR16 *path, int x, int y)
+{
+    int i = screen(path);
+    if (i >= 0) { screens[i].x = x; screens[i].y = y; }
+}
+API void Alririo_Set_Screen_Rotation(const WCHAR16 *path)
+{
+    int i = screen(path);
+    if (i >= 0) screens[i].rotation = (screens[i].rotation + 1) % 4;
+}

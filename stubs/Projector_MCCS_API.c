@@ -1,0 +1,220 @@
+/*
+ * Stand-in for Projector_MCCS_API.dll, the maker's native library that talks DDC/CI (MCCS) to
+ * its projectors and switches picture modes per application (app sync).
+ * It behaves as one projector per display index: init_MCCS picks the display, every Set is kept
+ * for that display and every Get answers from what was kept. It answers the projector query with
+ * 2766 and reports the modes, gammas, 3D functions and ECO settings of
+ * AlririoProjector_VCPCode_spec as supported. It keeps the app sync list and the callback, but it
+ * watches no windows, so it never calls the callback by itself. Nothing reaches real hardware.
+ * Called through src/BelveZa/Alririo_Class/AlririoMCCS_Projector_API.cs and MainWindow's
+ * PJT_SetCallback imports.
+ */
+#include <string.h>
+
+#ifdef _WIN32
+#define API __declspec(dllexport)
+#define CB_CALL __stdcall
+#else
+#define API __attribute__((visibility("default")))
+#define CB_CALL
+#endif
+
+typedef int BOOL32;                 /* a managed bool is a 4-byte BOOL */
+typedef unsigned short WCHAR16;     /* LPWStr strings are UTF-16 */
+typedef int (CB_CALL *AppCallback)(const char *app_name);
+
+#define MAX_DISPLAYS 16
+#define MAX_APPS 64
+#define MAX_NAME 260
+
+enum { BRIGHTNESS, CONTRAST, RGAIN, GGAIN, BGAIN, SATURATION, SPK_VOLUME, DISPLAYMODE, COLORPROFILE,
+       LUMISENSE, BLUELIGHT, GAMMA, ECO, FUNC_3D, FORMAT_3D, INVERT_3D,
+       HUE_R, HUE_G, HUE_B, HUE_C, HUE_Y, HUE_M, SAT_R, SAT_G, SAT_B, SAT_C, SAT_Y, SAT_M,
+       NUM_SETTINGS };
+
+/* smallest, largest and factory value of each setting; hue is sent offset by 100 */
+static const unsigned int range[NUM_SETTINGS][3] = {
+    {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50},
+    {0, 100, 50}, {0, 20, 0}, {0, 20, 0}, {0, 3, 0}, {0, 3, 0}, {0, 9, 3}, {0, 2, 0}, {0, 3, 0},
+    {0, 6, 0}, {0, 1, 0},
+    {0, 200, 100}, {0, 200, 100}, {0, 200, 100}, {0, 200, 100}, {0, 200, 100}, {0, 200, 100},
+    {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50} };
+
+static unsigned int settings[MAX_DISPLAYS][NUM_SETTINGS];
+static int initialised[MAX_DISPLAYS];
+static int current = -1;            /* display opened by init_MCCS, -1 when none */
+
+static struct { WCHAR16 exe[MAX_NAME]; int mode; } apps[MAX_APPS];
+static int app_count;
+static unsigned int default_mode;   /* mode for windows not in the list */
+static int hooked, reporting;
+static AppCallback callback;
+
+static int wcmp(const WCHAR16 *a, const WCHAR16 *b)
+{
+    while (*a && *a == *b) { a++; b++; }
+    return *a - *b;
+}
+
+static void wcopy(WCHAR16 *dst, const WCHAR16 *src)
+{
+    int i = 0;
+    while (src && src[i] && i < MAX_NAME - 1) { dst[i] = src[i]; i++; }
+    dst[i] = 0;
+}
+
+static BOOL32 get2(int s, unsigned int *cur, unsigned int *max)
+{
+    if (current < 0) return 0;
+    *cur = settings[current][s];
+    *max = range[s][1];
+    return 1;
+}
+
+static BOOL32 get3(int s, unsigned int *min, unsigned int *cur, unsigned int *max)
+{
+    if (current < 0) return 0;
+    *min = range[s][0];
+    return get2(s, cur, max);
+}
+
+static BOOL32 set(int s, unsigned int value)
+{
+    if (current < 0 || value < range[s][0] || value > range[s][1]) return 0;
+    settings[current][s] = value;
+    return 1;
+}
+
+static BOOL32 mask(unsigned int bits, unsigned int count, unsigned int *out, unsigned int *max)
+{
+    if (current < 0) return 0;
+    *out = bits;
+    *max = count;
+    return 1;
+}
+
+/* ---- connection ---- */
+API BOOL32 init_MCCS(int index, const WCHAR16 *device_name, BOOL32 clone, int clone_index)
+{
+    (void)clone; (void)clone_index;
+    if (index < 0 || index >= MAX_DISPLAYS || device_name == NULL) return 0;
+    if (!initialised[index]) {
+        for (int s = 0; s < NUM_SETTINGS; s++) settings[index][s] = range[s][2];
+        initialised[index] = 1;
+    }
+    current = index;
+    return 1;
+}
+API void FreePhysicalMonitor(void) { current = -1; }
+
+/* ---- queries ---- */
+API BOOL32 Projector_Query_Is_Projector_model(unsigned int *cur, unsigned int *max) { return mask(2766, 0, cur, max); }
+/* modes 0-15 in the first word, modes 16-20 in the second */
+API BOOL32 Projector_Query_SupportDisplayMode(unsigned int *modes_0to15, unsigned int *modes_16up)
+{
+    if (current < 0) return 0;
+    *modes_0to15 = 0xFFFF;
+    *modes_16up = 0x1F;
+    return 1;
+}
+API BOOL32 Projector_Query_SupportGamma(unsigned int *bits, unsigned int *max) { return mask(0x3FF, 10, bits, max); }
+API BOOL32 Projector_Query_Support3D_Function(unsigned int *bits, unsigned int *max) { return mask(0x7, 3, bits, max); }
+API BOOL32 Projector_Query_Support_EcoPro(unsigned int *bits, unsigned int *max) { return mask(0x1, 2, bits, max); }
+
+/* ---- get ---- */
+API BOOL32 Projector_GET_Brightness(unsigned int *a, unsigned int *b, unsigned int *c) { return get3(BRIGHTNESS, a, b, c); }
+API BOOL32 Projector_GET_Contrast(unsigned int *a, unsigned int *b, unsigned int *c) { return get3(CONTRAST, a, b, c); }
+API BOOL32 Projector_GET_Rgain(unsigned int *a, unsigned int *b, unsigned int *c) { return get3(RGAIN, a, b, c); }
+API BOOL32 Projector_GET_Ggain(unsigned int *a, unsigned int *b, unsigned int *c) { return get3(GGAIN, a, b, c); }
+API BOOL32 Projector_GET_Bgain(unsigned int *a, unsigned int *b, unsigned int *c) { return get3(BGAIN, a, b, c); }
+API BOOL32 Projector_GET_Saturation(unsigned int *c, unsigned int *m) { return get2(SATURATION, c, m); }
+API BOOL32 Projector_GET_SPK_Volume(unsigned int *c, unsigned int *m) { return get2(SPK_VOLUME, c, m); }
+API BOOL32 Projector_GET_DisplayMode(unsigned int *c, unsigned int *m) { return get2(DISPLAYMODE, c, m); }
+API BOOL32 Projector_GET_ColorProfile(unsigned int *c, unsigned int *m) { return get2(COLORPROFILE, c, m); }
+API BOOL32 Projector_GET_LumiSense(unsigned int *c, unsigned int *m) { return get2(LUMISENSE, c, m); }
+API BOOL32 Projector_GET_BlueLightShield(unsigned int *c, unsigned int *m) { return get2(BLUELIGHT, c, m); }
+API BOOL32 Projector_GET_Gamma(unsigned int *c, unsigned int *m) { return get2(GAMMA, c, m); }
+API BOOL32 Projector_GET_ECO(unsigned int *c, unsigned int *m) { return get2(ECO, c, m); }
+API BOOL32 Projector_GET_3D_function(unsigned int *c, unsigned int *m) { return get2(FUNC_3D, c, m); }
+API BOOL32 Projector_GET_3D_format(unsigned int *c, unsigned int *m) { return get2(FORMAT_3D, c, m); }
+API BOOL32 Projector_GET_Hue_R(unsigned int *c, unsigned int *m) { return get2(HUE_R, c, m); }
+API BOOL32 Projector_GET_Hue_G(unsigned int *c, unsigned int *m) { return get2(HUE_G, c, m); }
+API BOOL32 Projector_GET_Hue_B(unsigned int *c, unsigned int *m) { return get2(HUE_B, c, m); }
+API BOOL32 Projector_GET_Hue_C(unsigned int *c, unsigned int *m) { return get2(HUE_C, c, m); }
+API BOOL32 Projector_GET_Hue_Y(unsigned int *c, unsigned int *m) { return get2(HUE_Y, c, m); }
+API BOOL32 Projector_GET_Hue_M(unsigned int *c, unsigned int *m) { return get2(HUE_M, c, m); }
+API BOOL32 Projector_GET_Sat_R(unsigned int *c, unsigned int *m) { return get2(SAT_R, c, m); }
+API BOOL32 Projector_GET_Sat_G(unsigned int *c, unsigned int *m) { return get2(SAT_G, c, m); }
+API BOOL32 Projector_GET_Sat_B(unsigned int *c, unsigned int *m) { return get2(SAT_B, c, m); }
+API BOOL32 Projector_GET_Sat_C(unsigned int *c, unsigned int *m) { return get2(SAT_C, c, m); }
+API BOOL32 Projector_GET_Sat_Y(unsigned int *c, unsigned int *m) { return get2(SAT_Y, c, m); }
+API BOOL32 Projector_GET_Sat_M(unsigned int *c, unsigned int *m) { return get2(SAT_M, c, m); }
+
+/* ---- set ---- */
+API BOOL32 Projector_SET_Brightness(unsigned int v) { return set(BRIGHTNESS, v); }
+API BOOL32 Projector_SET_Contrast(unsigned int v) { return set(CONTRAST, v); }
+API BOOL32 Projector_SET_Rgain(unsigned int v) { return set(RGAIN, v); }
+API BOOL32 Projector_SET_Ggain(unsigned int v) { return set(GGAIN, v); }
+API BOOL32 Projector_SET_Bgain(unsigned int v) { return set(BGAIN, v); }
+API BOOL32 Projector_SET_Saturation(unsigned int v) { return set(SATURATION, v); }
+API BOOL32 Projector_SET_SPK_Volume(unsigned int v) { return set(SPK_VOLUME, v); }
+API BOOL32 Projector_SET_Hue_R(unsigned int v) { return set(HUE_R, v); }
+API BOOL32 Projector_SET_Hue_G(unsigned int v) { return set(HUE_G, v); }
+API BOOL32 Projector_SET_Hue_B(unsigned int v) { return set(HUE_B, v); }
+API BOOL32 Projector_SET_Hue_C(unsigned int v) { return set(HUE_C, v); }
+API BOOL32 Projector_SET_Hue_Y(unsigned int v) { return set(HUE_Y, v); }
+API BOOL32 Projector_SET_Hue_M(unsigned int v) { return set(HUE_M, v); }
+API BOOL32 Projector_SET_Sat_R(unsigned int v) { return set(SAT_R, v); }
+API BOOL32 Projector_SET_Sat_G(unsigned int v) { return set(SAT_G, v); }
+API BOOL32 Projector_SET_Sat_B(unsigned int v) { return set(SAT_B, v); }
+API BOOL32 Projector_SET_Sat_C(unsigned int v) { return set(SAT_C, v); }
+API BOOL32 Projector_SET_Sat_Y(unsigned int v) { return set(SAT_Y, v); }
+API BOOL32 Projector_SET_Sat_M(unsigned int v) { return set(SAT_M, v); }
+API BOOL32 Projector_Set_ColorProfile(unsigned int v) { return set(COLORPROFILE, v); }
+API BOOL32 Projector_Set_DisplayMode(int v) { return set(DISPLAYMODE, (unsigned int)v); }
+API BOOL32 Projector_Set_3D_Invert(void)
+{
+    if (current < 0) return 0;
+    settings[current][INVERT_3D] ^= 1;
+    return 1;
+}
+API void Projector_Set_3D_format(unsigned int v) { set(FORMAT_3D, v); }
+API void Projector_Set_3D_function(unsigned int v) { set(FUNC_3D, v); }
+API void Projector_Set_BlueLightShield(unsigned int v) { set(BLUELIGHT, v); }
+API void Projector_Set_LumiSense(unsigned int v) { set(LUMISENSE, v); }
+API void Projector_Set_ECO(unsigned int v) { set(ECO, v); }
+API void Projector_Set_Gamma(unsigned int v) { set(GAMMA, v); }
+
+/* ---- app sync ---- */
+API void init_AppSync(void) { app_count = 0; }
+API void alririo_init_windows_evenet_hook(unsigned int mode) { default_mode = mode; hooked = 1; }
+API void alririo_unhook_windows_event(void) { hooked = 0; }
+
+/* TRUE when the executable was already listed; flag 1 (add) then keeps its mode, flag 0 sets it. */
+API BOOL32 alririo_set_app_string(const WCHAR16 *exe, int mode, int flag)
+{
+    for (int i = 0; i < app_count; i++) {
+        if (wcmp(apps[i].exe, exe) == 0) {
+            if (flag == 0) apps[i].mode = mode;
+            return 1;
+        }
+    }
+    if (app_count < MAX_APPS) {
+        wcopy(apps[app_count].exe, exe);
+        apps[app_count++].mode = mode;
+    }
+    return 0;
+}
+
+API void alririo_delete_AppfromList(const WCHAR16 *exe, int index)
+{
+    int i = 0;
+    while (i < app_count && wcmp(apps[i].exe, exe) != 0) i++;
+    if (i == app_count) i = index;
+    if (i < 0 || i >= app_count) return;
+    memmove(&apps[i], &apps[i + 1], (size_t)(app_count - i - 1) * sizeof(apps[0]));
+    app_count--;
+}
+
+API void PJT_SetCallback(AppCallback fn) { callback = fn; }
+API void PJT_SetAppNameCallback(void) { reporting = (callback != NULL); }
