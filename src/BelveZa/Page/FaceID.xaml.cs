@@ -13,10 +13,6 @@ using Microsoft.Win32;
 using System.Windows.Media.Imaging;
 
 using System.Windows.Interop;
-using AlririoNumericalVoiceData;
-
-using OpenCvSharp;
-using OpenCvSharp.Extensions;
 
 using System.IO.Ports;
 
