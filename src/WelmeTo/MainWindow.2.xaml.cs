@@ -29,7 +29,6 @@ using System.Web;
 
 using SLAB_HID_DEVICE;
 using System.Configuration;
-using AutoUpgradeTool;
 using BelveZa.Alririo_Class;
 
 namespace WelmeTo

@@ -12,7 +12,6 @@ using BelveZa.Alririo_Class;
 using BelveZa;
 using AutoUpgradeLib;
 
-using Alririo_Modern_Modes_Detect;
 
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -28,7 +28,6 @@ using Label = System.Windows.Controls.Label;
 using BelveZa.Alririo_Class;
 using System.Speech.Synthesis;
 using System.Speech.AudioFormat;
-using AutoUpdate;
 
 // ----------------------------------------
 #endregion

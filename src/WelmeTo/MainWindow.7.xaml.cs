@@ -6,7 +6,6 @@ using System.Speech.Synthesis;
 using System.Speech.Recognition;
 using System.Windows.Forms;
 using System.ComponentModel;
-using AutoUpgradeTool;
 using BelveZa;
 using Control = System.Windows.Controls.Control;
 using Window = System.Windows.Window;

@@ -238,9 +238,9 @@ namespace WelmeTo
             // Is_CM2241W is checked first in both branches, so on that model mode7 and mode8
             // always get CAD and Movie. Otherwise IsConceptD_Model decides whether mode8 shows CAD
             // or Movie.
-            if (Alririo_Class.Alririo_Special_Model_List.IsConceptD_Model)
+            if (BelveZa.Alririo_Class.Alririo_Special_Model_List.IsConceptD_Model)
             {
-                if(Alririo_Class.Alririo_Special_Model_List.Is_CM2241W)
+                if(BelveZa.Alririo_Class.Alririo_Special_Model_List.Is_CM2241W)
                 {
                     button_mode7.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
                     button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
@@ -254,7 +254,7 @@ namespace WelmeTo
             }
             else
             {
-                if (Alririo_Class.Alririo_Special_Model_List.Is_CM2241W)
+                if (BelveZa.Alririo_Class.Alririo_Special_Model_List.Is_CM2241W)
                 {
                     button_mode7.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
                     button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
@@ -288,7 +288,7 @@ namespace WelmeTo
             // On ConceptD models the AdobeRGB, sRGB2 and Rec709 buttons are reset with no
             // support-list check. The method then returns early, so the plain sRGB, HDR, Reading
             // and Darkroom buttons are not reset on those models.
-            if (Alririo_Class.Alririo_Special_Model_List.IsConceptD_Model)
+            if (BelveZa.Alririo_Class.Alririo_Special_Model_List.IsConceptD_Model)
             {
                 button_mode9_AdobeRGB.SetResourceReference(Button.BackgroundProperty, "RGB1_normal");
                 label_mode9_AdobeRGB.Foreground = new SolidColorBrush(Color.FromArgb(0xff, 0x99, 0x99, 0x99));
