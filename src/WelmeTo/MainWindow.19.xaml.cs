@@ -532,7 +532,7 @@ namespace WelmeTo
                 AlririoNotifyIcon.ShowBalloonTip(500);
             }
 
-            set_PJT_movie_button_UI();
+            set_PJT_sports_button_UI();
             MCCS_status = AlririoMCCS_Projector_API.Projector_Set_DisplayMode(11);
             current_display_mode_VCPCode = 11;
         }

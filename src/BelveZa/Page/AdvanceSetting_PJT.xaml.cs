@@ -2961,7 +2961,7 @@ namespace BelveZa.Page
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);//Contrast
                         {
-                            if ((ImportProfile.Contrast.IsSupport == true) && (ImportProfile.Contrast.value == 0))
+                            if ((ImportProfile.Contrast.IsSupport == true) && (ImportProfile.BlueLightShield.value == 0))
                             {
                                 AlririoMCCS_Projector_API.Projector_SET_Contrast((uint)ImportProfile.Contrast.value);
                             }
