@@ -1,10 +1,15 @@
 /*
  * Stand-in for Monitor_MCCS_API.dll, the maker's native library that talks DDC/CI (MCCS) to its
  * monitors and switches picture modes per application (app sync).
- * It behaves as one monitor per display index: init_MCCS picks the display, every Set is kept
- * for that display and every Get answers from what was kept. Ranges and mode numbers follow
- * AlririoMonitor_VCPCode_spec. It keeps the app sync list and the callback, but it watches no
- * windows, so it never calls the callback by itself. Nothing is sent to real hardware.
+ * It behaves as one gaming monitor per display index (Game1-3 and HDR as its optional picture
+ * modes): init_MCCS picks the display, every Set is kept for that display and every Get answers
+ * from what was kept. Ranges and mode numbers follow AlririoMonitor_VCPCode_spec and the
+ * program's sensor page. Nothing is sent to real hardware over DDC/CI.
+ * App sync is in AppSync.h: on Windows a foreground-window hook sets the listed app's mode on the
+ * open display and calls the callback; elsewhere the list is only kept.
+ * Screen rotation and position: on Windows they turn the display by 90 degrees and move or read
+ * its desktop position through the display settings API; elsewhere the position is only kept per
+ * monitor path and rotation does nothing.
  * Called through src/BelveZa/Alririo_Class/AlririoMCCS_API.cs and MainWindow's SetCallback
  * imports.
  */
@@ -34,34 +39,12 @@ enum { BRIGHTNESS, CONTRAST, RGAIN, GGAIN, BGAIN, BLACKBOOST, BLUELIGHT, COLORTE
 static const unsigned int range[NUM_SETTINGS][3] = {
     {0, 100, 100}, {0, 100, 50}, {0, 100, 100}, {0, 100, 100}, {0, 100, 100}, {0, 10, 5},
     {0, 4, 0}, {0, 4, 1}, {0, 17, 1}, {0, 4, 2}, {0, 1, 0}, {0, 2, 1}, {0, 1, 1}, {0, 1, 0},
-    {0, 1, 0}, {0, 100, 50}, {0, 100, 50}, {0, 2, 0}, {0, 6, 1}, {0, 3, 0}, {0, 3, 0}, {0, 9, 0},
-    {0, 3, 0}, {1, 5, 1} };
+    {0, 1, 0}, {0, 100, 50}, {0, 100, 50}, {0, 2, 0}, {0, 6, 1}, {0, 9, 3}, {0, 9, 3}, {0, 100, 40},
+    {0, 9, 3}, {1, 5, 1} };
 
 static unsigned int settings[MAX_DISPLAYS][NUM_SETTINGS];
 static int initialised[MAX_DISPLAYS];
 static int current = -1;            /* display opened by init_MCCS, -1 when none */
-
-static struct { WCHAR16 exe[MAX_NAME]; int mode; } apps[MAX_APPS];
-static int app_count;
-static unsigned int default_mode;   /* mode for windows not in the list */
-static int hooked, reporting;
-static AppCallback callback;
-
-static struct { WCHAR16 path[MAX_NAME]; int x, y, rotation; } screens[MAX_DISPLAYS];
-static int screen_count;
-
-static int wcmp(const WCHAR16 *a, const WCHAR16 *b)
-{
-    while (*a && *a == *b) { a++; b++; }
-    return *a - *b;
-}
-
-static void wcopy(WCHAR16 *dst, const WCHAR16 *src)
-{
-    int i = 0;
-    while (src && src[i] && i < MAX_NAME - 1) { dst[i] = src[i]; i++; }
-    dst[i] = 0;
-}
 
 static void factory_reset(int d)
 {
@@ -103,11 +86,12 @@ API void FreePhysicalMonitor(void) { current = -1; }
 API int Alririo_get_Monitor_index(void) { return current; }
 
 /* ---- queries ---- */
-/* bits 0-8: Darkroom, Reading, HDR, Rec.709, sRGB, AdobeRGB, Game3, Game2, Game1 */
+/* bits 0-8: Darkroom, Reading, HDR, Rec.709, sRGB, AdobeRGB, Game3, Game2, Game1; this monitor has
+ * Game1-3 and HDR, as many as the program's second row of mode buttons can show */
 API BOOL32 Monitor_Query_SupportDisplayMode(unsigned int *list, unsigned int *max)
 {
     if (current < 0) return 0;
-    *list = 0x1FF;
+    *list = 0x1C4;
     *max = range[DISPLAYMODE][1];
     return 1;
 }
@@ -206,40 +190,66 @@ API BOOL32 Monitor_Set_USBPortSelect(int v) { return set(USBPORT, (unsigned int)
 API void Monitor_Set_FactoryReset(void) { if (current >= 0) factory_reset(current); }
 
 /* ---- app sync ---- */
-API void init_AppSync(void) { app_count = 0; }
-API void alririo_init_windows_evenet_hook(unsigned int mode) { default_mode = mode; hooked = 1; }
-API void alririo_unhook_windows_event(void) { hooked = 0; }
-
-/* TRUE when the executable was already listed; flag 1 (add) then keeps its mode, flag 0 sets it. */
-API BOOL32 alririo_set_app_string(const WCHAR16 *exe, int mode, int flag)
-{
-    for (int i = 0; i < app_count; i++) {
-        if (wcmp(apps[i].exe, exe) == 0) {
-            if (flag == 0) apps[i].mode = mode;
-            return 1;
-        }
-    }
-    if (app_count < MAX_APPS) {
-        wcopy(apps[app_count].exe, exe);
-        apps[app_count++].mode = mode;
-    }
-    return 0;
-}
-
-API void alririo_delete_AppfromList(const WCHAR16 *exe, int index)
-{
-    int i = 0;
-    while (i < app_count && wcmp(apps[i].exe, exe) != 0) i++;
-    if (i == app_count) i = index;
-    if (i < 0 || i >= app_count) return;
-    memmove(&apps[i], &apps[i + 1], (size_t)(app_count - i - 1) * sizeof(apps[0]));
-    app_count--;
-}
+#define APPSYNC_SET_MODE(mode) Monitor_Set_DisplayMode((unsigned int)(mode))
+#include "AppSync.h"
 
 API void SetCallback(AppCallback fn) { callback = fn; }
 API void SetAppNameCallback(void) { reporting = (callback != NULL); }
 
-/* ---- screen position and rotation, kept per monitor path ---- */
+/* ---- screen position and rotation of the monitor with this interface path (Alririo_ReadEDID) ---- */
+#ifdef _WIN32
+/* Finds the display (\\.\DISPLAYn) that shows the monitor and reads its current settings. */
+static BOOL display_of(const WCHAR16 *path, DISPLAY_DEVICEW *adapter, DEVMODEW *dm)
+{
+    DISPLAY_DEVICEW monitor;
+    if (path == NULL) return FALSE;
+    adapter->cb = sizeof(*adapter);
+    for (DWORD i = 0; EnumDisplayDevicesW(NULL, i, adapter, 0); i++) {
+        monitor.cb = sizeof(monitor);
+        for (DWORD j = 0; EnumDisplayDevicesW(adapter->DeviceName, j, &monitor, EDD_GET_DEVICE_INTERFACE_NAME); j++) {
+            if (lstrcmpiW(monitor.DeviceID, path) == 0) {
+                memset(dm, 0, sizeof(*dm));
+                dm->dmSize = sizeof(*dm);
+                return EnumDisplaySettingsW(adapter->DeviceName, ENUM_CURRENT_SETTINGS, dm);
+            }
+        }
+    }
+    return FALSE;
+}
+API void Alririo_Get_Screen_Position(const WCHAR16 *path, int *x, int *y)
+{
+    DISPLAY_DEVICEW adapter;
+    DEVMODEW dm;
+    if (display_of(path, &adapter, &dm)) { *x = dm.dmPosition.x; *y = dm.dmPosition.y; }
+}
+API void Alririo_Set_Screen_Position(const WCHAR16 *path, int x, int y)
+{
+    DISPLAY_DEVICEW adapter;
+    DEVMODEW dm;
+    if (!display_of(path, &adapter, &dm)) return;
+    dm.dmPosition.x = x;
+    dm.dmPosition.y = y;
+    dm.dmFields = DM_POSITION;
+    ChangeDisplaySettingsExW(adapter.DeviceName, &dm, NULL, CDS_UPDATEREGISTRY | CDS_NORESET, NULL);
+    ChangeDisplaySettingsExW(NULL, NULL, NULL, 0, NULL);
+}
+/* Turns the display a further 90 degrees; width and height swap with each turn. */
+API void Alririo_Set_Screen_Rotation(const WCHAR16 *path)
+{
+    DISPLAY_DEVICEW adapter;
+    DEVMODEW dm;
+    if (!display_of(path, &adapter, &dm)) return;
+    DWORD width = dm.dmPelsWidth;
+    dm.dmPelsWidth = dm.dmPelsHeight;
+    dm.dmPelsHeight = width;
+    dm.dmDisplayOrientation = (dm.dmDisplayOrientation + 1) % 4;
+    dm.dmFields = DM_DISPLAYORIENTATION | DM_PELSWIDTH | DM_PELSHEIGHT;
+    ChangeDisplaySettingsExW(adapter.DeviceName, &dm, NULL, CDS_UPDATEREGISTRY, NULL);
+}
+#else
+static struct { WCHAR16 path[MAX_NAME]; int x, y; } screens[MAX_DISPLAYS];
+static int screen_count;
+
 static int screen(const WCHAR16 *path)
 {
     if (path == NULL) return -1;
@@ -259,8 +269,5 @@ API void Alririo_Set_Screen_Position(const WCHAR16 *path, int x, int y)
     int i = screen(path);
     if (i >= 0) { screens[i].x = x; screens[i].y = y; }
 }
-API void Alririo_Set_Screen_Rotation(const WCHAR16 *path)
-{
-    int i = screen(path);
-    if (i >= 0) screens[i].rotation = (screens[i].rotation + 1) % 4;
-}
+API void Alririo_Set_Screen_Rotation(const WCHAR16 *path) { (void)path; }
+#endif

@@ -3,9 +3,10 @@
  * its projectors and switches picture modes per application (app sync).
  * It behaves as one projector per display index: init_MCCS picks the display, every Set is kept
  * for that display and every Get answers from what was kept. It answers the projector query with
- * 2766 and reports the modes, gammas, 3D functions and ECO settings of
- * AlririoProjector_VCPCode_spec as supported. It keeps the app sync list and the callback, but it
- * watches no windows, so it never calls the callback by itself. Nothing reaches real hardware.
+ * 2766 and reports the modes (User1-3 rather than the single User mode), gammas, 3D functions and
+ * ECO settings of AlririoProjector_VCPCode_spec as supported. Nothing reaches real hardware.
+ * App sync is in AppSync.h: on Windows a foreground-window hook sets the listed app's mode on the
+ * open display and calls the callback; elsewhere the list is only kept.
  * Called through src/BelveZa/Alririo_Class/AlririoMCCS_Projector_API.cs and MainWindow's
  * PJT_SetCallback imports.
  */
@@ -28,7 +29,7 @@ typedef int (CB_CALL *AppCallback)(const char *app_name);
 #define MAX_NAME 260
 
 enum { BRIGHTNESS, CONTRAST, RGAIN, GGAIN, BGAIN, SATURATION, SPK_VOLUME, DISPLAYMODE, COLORPROFILE,
-       LUMISENSE, BLUELIGHT, GAMMA, ECO, FUNC_3D, FORMAT_3D, INVERT_3D,
+       LUMISENSE, BLUELIGHT, GAMMA, ECO, FUNC_3D, FORMAT_3D,
        HUE_R, HUE_G, HUE_B, HUE_C, HUE_Y, HUE_M, SAT_R, SAT_G, SAT_B, SAT_C, SAT_Y, SAT_M,
        NUM_SETTINGS };
 
@@ -36,32 +37,13 @@ enum { BRIGHTNESS, CONTRAST, RGAIN, GGAIN, BGAIN, SATURATION, SPK_VOLUME, DISPLA
 static const unsigned int range[NUM_SETTINGS][3] = {
     {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50},
     {0, 100, 50}, {0, 20, 0}, {0, 20, 0}, {0, 3, 0}, {0, 3, 0}, {0, 9, 3}, {0, 2, 0}, {0, 3, 0},
-    {0, 6, 0}, {0, 1, 0},
+    {0, 6, 0},
     {0, 200, 100}, {0, 200, 100}, {0, 200, 100}, {0, 200, 100}, {0, 200, 100}, {0, 200, 100},
     {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50} };
 
 static unsigned int settings[MAX_DISPLAYS][NUM_SETTINGS];
 static int initialised[MAX_DISPLAYS];
 static int current = -1;            /* display opened by init_MCCS, -1 when none */
-
-static struct { WCHAR16 exe[MAX_NAME]; int mode; } apps[MAX_APPS];
-static int app_count;
-static unsigned int default_mode;   /* mode for windows not in the list */
-static int hooked, reporting;
-static AppCallback callback;
-
-static int wcmp(const WCHAR16 *a, const WCHAR16 *b)
-{
-    while (*a && *a == *b) { a++; b++; }
-    return *a - *b;
-}
-
-static void wcopy(WCHAR16 *dst, const WCHAR16 *src)
-{
-    int i = 0;
-    while (src && src[i] && i < MAX_NAME - 1) { dst[i] = src[i]; i++; }
-    dst[i] = 0;
-}
 
 static BOOL32 get2(int s, unsigned int *cur, unsigned int *max)
 {
@@ -109,11 +91,12 @@ API void FreePhysicalMonitor(void) { current = -1; }
 
 /* ---- queries ---- */
 API BOOL32 Projector_Query_Is_Projector_model(unsigned int *cur, unsigned int *max) { return mask(2766, 0, cur, max); }
-/* modes 0-15 in the first word, modes 16-20 in the second */
+/* modes 0-15 in the first word, modes 16-20 in the second; bit 5, the single User mode, is clear,
+ * so the program shows User1-3 with their colour profiles */
 API BOOL32 Projector_Query_SupportDisplayMode(unsigned int *modes_0to15, unsigned int *modes_16up)
 {
     if (current < 0) return 0;
-    *modes_0to15 = 0xFFFF;
+    *modes_0to15 = 0xFFDF;
     *modes_16up = 0x1F;
     return 1;
 }
@@ -172,12 +155,7 @@ API BOOL32 Projector_SET_Sat_Y(unsigned int v) { return set(SAT_Y, v); }
 API BOOL32 Projector_SET_Sat_M(unsigned int v) { return set(SAT_M, v); }
 API BOOL32 Projector_Set_ColorProfile(unsigned int v) { return set(COLORPROFILE, v); }
 API BOOL32 Projector_Set_DisplayMode(int v) { return set(DISPLAYMODE, (unsigned int)v); }
-API BOOL32 Projector_Set_3D_Invert(void)
-{
-    if (current < 0) return 0;
-    settings[current][INVERT_3D] ^= 1;
-    return 1;
-}
+API BOOL32 Projector_Set_3D_Invert(void) { return current >= 0; }
 API void Projector_Set_3D_format(unsigned int v) { set(FORMAT_3D, v); }
 API void Projector_Set_3D_function(unsigned int v) { set(FUNC_3D, v); }
 API void Projector_Set_BlueLightShield(unsigned int v) { set(BLUELIGHT, v); }
@@ -186,35 +164,8 @@ API void Projector_Set_ECO(unsigned int v) { set(ECO, v); }
 API void Projector_Set_Gamma(unsigned int v) { set(GAMMA, v); }
 
 /* ---- app sync ---- */
-API void init_AppSync(void) { app_count = 0; }
-API void alririo_init_windows_evenet_hook(unsigned int mode) { default_mode = mode; hooked = 1; }
-API void alririo_unhook_windows_event(void) { hooked = 0; }
-
-/* TRUE when the executable was already listed; flag 1 (add) then keeps its mode, flag 0 sets it. */
-API BOOL32 alririo_set_app_string(const WCHAR16 *exe, int mode, int flag)
-{
-    for (int i = 0; i < app_count; i++) {
-        if (wcmp(apps[i].exe, exe) == 0) {
-            if (flag == 0) apps[i].mode = mode;
-            return 1;
-        }
-    }
-    if (app_count < MAX_APPS) {
-        wcopy(apps[app_count].exe, exe);
-        apps[app_count++].mode = mode;
-    }
-    return 0;
-}
-
-API void alririo_delete_AppfromList(const WCHAR16 *exe, int index)
-{
-    int i = 0;
-    while (i < app_count && wcmp(apps[i].exe, exe) != 0) i++;
-    if (i == app_count) i = index;
-    if (i < 0 || i >= app_count) return;
-    memmove(&apps[i], &apps[i + 1], (size_t)(app_count - i - 1) * sizeof(apps[0]));
-    app_count--;
-}
+#define APPSYNC_SET_MODE(mode) Projector_Set_DisplayMode(mode)
+#include "AppSync.h"
 
 API void PJT_SetCallback(AppCallback fn) { callback = fn; }
 API void PJT_SetAppNameCallback(void) { reporting = (callback != NULL); }
