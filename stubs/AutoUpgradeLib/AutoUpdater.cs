@@ -1,9 +1,12 @@
 // Stand-in for the maker's separate update library (AutoUpgradeLib.AutoUpdater), which can't be
 // had. It does the same job from what the callers expect: it fetches the version file from the
 // given URL, compares it with this program's version and offers the update in a window owned by
-// the caller's window. Only the members the program calls are here.
+// the caller's window. Only the members the program calls are here. When the program's config file
+// (WelmeTo.exe.config, from App.config) sets appSettings "UpdateVersionFileUrl", the version file
+// is fetched from that address instead of the caller's (e.g. http://127.0.0.1:8000/version.xml).
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
@@ -59,10 +62,17 @@ namespace AutoUpgradeLib
         /// <summary>
         /// Starts the check in the background and returns at once; the events are raised when
         /// it finishes, on the thread that called Start. A check still running is cancelled.
+        /// The config file's "UpdateVersionFileUrl", when set, replaces url.
         /// </summary>
         public static void Start(string url)
         {
             Cancel_QueryServer_backgroundwoker();
+
+            string configuredUrl = ConfigurationManager.AppSettings["UpdateVersionFileUrl"];
+            if (!string.IsNullOrWhiteSpace(configuredUrl))
+            {
+                url = configuredUrl.Trim();
+            }
 
             NewVersionFound = false;
             BackgroundWorker worker = new BackgroundWorker();
