@@ -582,8 +582,6 @@ namespace WelmeTo
             {
                 Alririo_KB_Hotkey.KeyboardHotkey_Modifer[keyboardHotkeyType] = System.Windows.Forms.Keys.Alt;
             }
-            // The character's code is cast directly to Keys. This matches for uppercase letters
-            // and digits, but lowercase letters map to other key values.
             Alririo_KB_Hotkey.KeyboardHotkey_User[keyboardHotkeyType] = (System.Windows.Forms.Keys)k1;
         }
     }

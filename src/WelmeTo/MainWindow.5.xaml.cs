@@ -361,7 +361,7 @@ namespace WelmeTo
                                 label_warning_message.Visibility = Visibility.Hidden;
                                 IsShowNotSupport_Message = false;
                                 // The EcoPro switch shows only for a projector that reports it.
-                                Toggle_EcoPro.Visibility = label_EcoPro.Visibility = Alririo_Query_PJT_Support_EcoPro() ? Visibility.Visible : Visibility.Hidden;
+                                Grid_PJT_EcoPro_OnOff.Visibility = Toggle_EcoPro.Visibility = label_EcoPro.Visibility = Alririo_Query_PJT_Support_EcoPro() ? Visibility.Visible : Visibility.Hidden;
                             }
                         }
 
@@ -373,7 +373,7 @@ namespace WelmeTo
 
 
                         Device_Category = 1;
-                        Toggle_EcoPro.Visibility = label_EcoPro.Visibility = Visibility.Hidden;
+                        Grid_PJT_EcoPro_OnOff.Visibility = Toggle_EcoPro.Visibility = label_EcoPro.Visibility = Visibility.Hidden;
 
                         DateTime start = DateTime.Now;
 

@@ -36,7 +36,7 @@ namespace BelveZa.Page
                 {
                     var row = ScreenSplit_AddApp_DataGrid.SelectedItem;
                     // SelectedCells follows the column order in the XAML: 0 is the Delete button,
-                    // 1 is Name, 2 is Group. Reordering the columns changes which text is read
+                    // 1 is Name, 2 is Executable. Reordering the columns changes which text is read
                     // here.
                     string DelName = ((ScreenSplit_AddApp_DataGrid.SelectedCells[1].Column.GetCellContent(row) as TextBlock)).Text;
 
