@@ -1,7 +1,6 @@
 /*
  * App sync shared by the Monitor_MCCS_API and Projector_MCCS_API stand-ins. Each includes it once,
- * after its own API, BOOL32, WCHAR16, AppCallback, MAX_APPS and MAX_NAME and after its
- * Set_DisplayMode, which it names as APPSYNC_SET_MODE.
+ * after Stub.h and after its Set_DisplayMode, which it names as APPSYNC_SET_MODE.
  * It keeps the program's list of executables (exe, display mode) and the default mode.
  * On Windows alririo_init_windows_evenet_hook installs a foreground-window hook (out of context,
  * so the calling UI thread's message loop runs it) and alririo_unhook_windows_event removes it.
@@ -11,29 +10,14 @@
  * exe name (ANSI, as the managed delegate takes it). Elsewhere no window is watched, so app sync
  * changes no mode and never calls the callback.
  */
-#include <string.h>
-#ifdef _WIN32
-#include <windows.h>
-#endif
+#define MAX_APPS 64
+typedef int (CB_CALL *AppCallback)(const char *app_name);
 
 static struct { WCHAR16 exe[MAX_NAME]; int mode; } apps[MAX_APPS];
 static int app_count;
 static unsigned int default_mode;   /* mode for windows not in the list */
 static int reporting;
 static AppCallback callback;
-
-static int wcmp(const WCHAR16 *a, const WCHAR16 *b)
-{
-    while (*a && *a == *b) { a++; b++; }
-    return *a - *b;
-}
-
-static void wcopy(WCHAR16 *dst, const WCHAR16 *src)
-{
-    int i = 0;
-    while (src && src[i] && i < MAX_NAME - 1) { dst[i] = src[i]; i++; }
-    dst[i] = 0;
-}
 
 API void init_AppSync(void) { app_count = 0; }
 

@@ -13,23 +13,7 @@
  * Called through src/BelveZa/Alririo_Class/AlririoMCCS_API.cs and MainWindow's SetCallback
  * imports.
  */
-#include <string.h>
-
-#ifdef _WIN32
-#define API __declspec(dllexport)
-#define CB_CALL __stdcall
-#else
-#define API __attribute__((visibility("default")))
-#define CB_CALL
-#endif
-
-typedef int BOOL32;                 /* a managed bool is a 4-byte BOOL */
-typedef unsigned short WCHAR16;     /* LPWStr strings are UTF-16 */
-typedef int (CB_CALL *AppCallback)(const char *app_name);
-
-#define MAX_DISPLAYS 16
-#define MAX_APPS 64
-#define MAX_NAME 260
+#include "Stub.h"
 
 enum { BRIGHTNESS, CONTRAST, RGAIN, GGAIN, BGAIN, BLACKBOOST, BLUELIGHT, COLORTEMP, DISPLAYMODE,
        GAMMA, KEYLOCK, OD, POWERINDICATOR, POWERKEY, REFRESHRATE, SPK_VOLUME, SATURATION, USBPORT,
@@ -42,47 +26,7 @@ static const unsigned int range[NUM_SETTINGS][3] = {
     {0, 1, 0}, {0, 100, 50}, {0, 100, 50}, {0, 2, 0}, {0, 6, 1}, {0, 9, 3}, {0, 9, 3}, {0, 100, 40},
     {0, 9, 3}, {1, 5, 1} };
 
-static unsigned int settings[MAX_DISPLAYS][NUM_SETTINGS];
-static int initialised[MAX_DISPLAYS];
-static int current = -1;            /* display opened by init_MCCS, -1 when none */
-
-static void factory_reset(int d)
-{
-    for (int s = 0; s < NUM_SETTINGS; s++) settings[d][s] = range[s][2];
-}
-
-static BOOL32 get2(int s, unsigned int *cur, unsigned int *max)
-{
-    if (current < 0) return 0;
-    *cur = settings[current][s];
-    *max = range[s][1];
-    return 1;
-}
-
-static BOOL32 get3(int s, unsigned int *min, unsigned int *cur, unsigned int *max)
-{
-    if (current < 0) return 0;
-    *min = range[s][0];
-    return get2(s, cur, max);
-}
-
-static BOOL32 set(int s, unsigned int value)
-{
-    if (current < 0 || value < range[s][0] || value > range[s][1]) return 0;
-    settings[current][s] = value;
-    return 1;
-}
-
-/* ---- connection ---- */
-API BOOL32 init_MCCS(int index, const WCHAR16 *device_name, BOOL32 clone, int clone_index)
-{
-    (void)clone; (void)clone_index;
-    if (index < 0 || index >= MAX_DISPLAYS || device_name == NULL) return 0;
-    if (!initialised[index]) { factory_reset(index); initialised[index] = 1; }
-    current = index;
-    return 1;
-}
-API void FreePhysicalMonitor(void) { current = -1; }
+#include "Settings.h"
 API int Alririo_get_Monitor_index(void) { return current; }
 
 /* ---- queries ---- */

@@ -10,23 +10,7 @@
  * Called through src/BelveZa/Alririo_Class/AlririoMCCS_Projector_API.cs and MainWindow's
  * PJT_SetCallback imports.
  */
-#include <string.h>
-
-#ifdef _WIN32
-#define API __declspec(dllexport)
-#define CB_CALL __stdcall
-#else
-#define API __attribute__((visibility("default")))
-#define CB_CALL
-#endif
-
-typedef int BOOL32;                 /* a managed bool is a 4-byte BOOL */
-typedef unsigned short WCHAR16;     /* LPWStr strings are UTF-16 */
-typedef int (CB_CALL *AppCallback)(const char *app_name);
-
-#define MAX_DISPLAYS 16
-#define MAX_APPS 64
-#define MAX_NAME 260
+#include "Stub.h"
 
 enum { BRIGHTNESS, CONTRAST, RGAIN, GGAIN, BGAIN, SATURATION, SPK_VOLUME, DISPLAYMODE, COLORPROFILE,
        LUMISENSE, BLUELIGHT, GAMMA, ECO, FUNC_3D, FORMAT_3D,
@@ -41,31 +25,7 @@ static const unsigned int range[NUM_SETTINGS][3] = {
     {0, 200, 100}, {0, 200, 100}, {0, 200, 100}, {0, 200, 100}, {0, 200, 100}, {0, 200, 100},
     {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50}, {0, 100, 50} };
 
-static unsigned int settings[MAX_DISPLAYS][NUM_SETTINGS];
-static int initialised[MAX_DISPLAYS];
-static int current = -1;            /* display opened by init_MCCS, -1 when none */
-
-static BOOL32 get2(int s, unsigned int *cur, unsigned int *max)
-{
-    if (current < 0) return 0;
-    *cur = settings[current][s];
-    *max = range[s][1];
-    return 1;
-}
-
-static BOOL32 get3(int s, unsigned int *min, unsigned int *cur, unsigned int *max)
-{
-    if (current < 0) return 0;
-    *min = range[s][0];
-    return get2(s, cur, max);
-}
-
-static BOOL32 set(int s, unsigned int value)
-{
-    if (current < 0 || value < range[s][0] || value > range[s][1]) return 0;
-    settings[current][s] = value;
-    return 1;
-}
+#include "Settings.h"
 
 static BOOL32 mask(unsigned int bits, unsigned int count, unsigned int *out, unsigned int *max)
 {
@@ -74,20 +34,6 @@ static BOOL32 mask(unsigned int bits, unsigned int count, unsigned int *out, uns
     *max = count;
     return 1;
 }
-
-/* ---- connection ---- */
-API BOOL32 init_MCCS(int index, const WCHAR16 *device_name, BOOL32 clone, int clone_index)
-{
-    (void)clone; (void)clone_index;
-    if (index < 0 || index >= MAX_DISPLAYS || device_name == NULL) return 0;
-    if (!initialised[index]) {
-        for (int s = 0; s < NUM_SETTINGS; s++) settings[index][s] = range[s][2];
-        initialised[index] = 1;
-    }
-    current = index;
-    return 1;
-}
-API void FreePhysicalMonitor(void) { current = -1; }
 
 /* ---- queries ---- */
 API BOOL32 Projector_Query_Is_Projector_model(unsigned int *cur, unsigned int *max) { return mask(2766, 0, cur, max); }

@@ -13,26 +13,16 @@
  * Called through src/BelveZa/Alririo_Class/Alririo_ScreenSplit.cs and MainWindow's
  * ScreenSplit_SetCallback imports.
  */
-#include <string.h>
-
+#include "Stub.h"
 #ifdef _WIN32
 #include <stdio.h>
-#include <windows.h>
-#define API __declspec(dllexport)
-#define CB_CALL __stdcall
-#else
-#define API __attribute__((visibility("default")))
-#define CB_CALL
 #endif
 
-typedef int BOOL32;                 /* a managed bool is a 4-byte BOOL */
-typedef unsigned short WCHAR16;     /* LPWStr strings are UTF-16 */
 typedef int (CB_CALL *SplitCallback)(const char *parameter);
 
 #define SPLIT_MONITORS 20
 #define MAX_TEMPLATES 16
 #define MAX_REGIONS 4
-#define MAX_NAME 260
 
 static struct {
     int used;
@@ -48,19 +38,6 @@ static int reporting;
 static SplitCallback callback;
 
 static int valid(int m) { return m >= 0 && m < SPLIT_MONITORS && monitors[m].used; }
-
-static int wcmp(const WCHAR16 *a, const WCHAR16 *b)
-{
-    while (*a && *a == *b) { a++; b++; }
-    return *a - *b;
-}
-
-static void wcopy(WCHAR16 *dst, const WCHAR16 *src)
-{
-    int i = 0;
-    while (src && src[i] && i < MAX_NAME - 1) { dst[i] = src[i]; i++; }
-    dst[i] = 0;
-}
 
 static void read_working_area(int m)
 {
