@@ -285,12 +285,16 @@ API int alririo_set_CustomizeTemplate(int m, int template_no, int region_no, int
 
 API void alririo_set_Customize_shift_1(int m, int template_no, int shift)
 {
-    if (valid(m) && template_no >= 0 && template_no < MAX_TEMPLATES) monitors[m].shift1[template_no] = shift;
+    if (!valid(m) || template_no < 0 || template_no >= MAX_TEMPLATES) return;
+    monitors[m].shift1[template_no] = shift;
+    if (template_no > 0) monitors[m].ref_template = template_no;   /* the customised layout's reference template */
 }
 
 API void alririo_set_Customize_shift_2(int m, int template_no, int shift)
 {
-    if (valid(m) && template_no >= 0 && template_no < MAX_TEMPLATES) monitors[m].shift2[template_no] = shift;
+    if (!valid(m) || template_no < 0 || template_no >= MAX_TEMPLATES) return;
+    monitors[m].shift2[template_no] = shift;
+    if (template_no > 0) monitors[m].ref_template = template_no;   /* the customised layout's reference template */
 }
 
 API void ScreenSplit_SetCallback(SplitCallback fn) { callback = fn; }
