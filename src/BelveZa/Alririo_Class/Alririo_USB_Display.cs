@@ -205,6 +205,7 @@ namespace BelveZa.Alririo_Class
                     USBDisplay_Process.StartInfo.UseShellExecute = false;
 
                     USBDisplay_Process.Start();
+                    USBDisplay_Process.BeginOutputReadLine();
 
                     // Stops only when the tool closes its error stream, so this call blocks for
                     // the tool's whole run.
