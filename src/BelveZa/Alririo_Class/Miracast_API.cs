@@ -13,7 +13,7 @@ namespace BelveZa.Alririo_Class
             {
                 Process RunMiracast_UWP = new Process();
                 // Set before starting so a second call while the picker is open does nothing; it
-                // is cleared only after the picker exits.
+                // is cleared after the picker exits or if launching it fails.
                 IsOnLaunch = true;
                 try
                 {
@@ -33,6 +33,7 @@ namespace BelveZa.Alririo_Class
                 }
                 catch (Exception)
                 {
+                    IsOnLaunch = false;
                 }
             }
 
