@@ -94,8 +94,12 @@ namespace BelveZa.Page
         private async void Toggle_Camera_Unchecked(object sender, RoutedEventArgs e)
         {
             // Waits 2 s before clearing Is1stBoot and stopping capture; a re-check during that
-            // wait is still followed by the stop.
+            // wait skips the stop.
             await Task.Delay(2000);
+            if (Toggle_Camera.IsChecked == true)
+            {
+                return;
+            }
             WebSocketClient_API.Is1stBoot = false;
             WebCamProcess.Stop_WebcamCapture_Task();
             Image_WebCam.Visibility = System.Windows.Visibility.Hidden;
