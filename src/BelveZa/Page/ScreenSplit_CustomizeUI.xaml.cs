@@ -27,6 +27,7 @@ namespace BelveZa.Page
         //點擊關閉視窗
         private void button_Close_AddApp_Click(object sender, RoutedEventArgs e)
         {
+            form_ShowPreview.Hide();
             NavigationService.GoBack();
             Form.frame_main_page.Visibility = System.Windows.Visibility.Hidden;//隱藏主頁框架
         }
@@ -134,8 +135,8 @@ namespace BelveZa.Page
             //Preview Form UI
             form_ShowPreview.Opacity = 0.4;
             form_ShowPreview.BackColor = HexColor("#000000");
-            // The form has no border and no taskbar entry, so the Hide Preview button is the only
-            // way to remove it. It is kept on top so it covers other windows.
+            // The form has no border and no taskbar entry, so the Hide Preview button or closing
+            // this page removes it. It is kept on top so it covers other windows.
             form_ShowPreview.TopMost = true;
             form_ShowPreview.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             form_ShowPreview.ShowInTaskbar = false; //Taskbar 不出現Window Form
