@@ -1442,7 +1442,7 @@ namespace BelveZa.Page
 
                 if (restore_ColorTemp == 4)
                 {
-                    radioButton_colortemp_warm.IsChecked = true;
+                    radioButton_colortemp_user.IsChecked = true;
                     slider_Rgain.Value = restore_Rgain;
                     slider_Ggain.Value = restore_Ggain;
                     slider_Bgain.Value = restore_Bgain;
