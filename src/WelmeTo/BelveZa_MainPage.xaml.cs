@@ -427,7 +427,7 @@ namespace WelmeTo
             StandardIsPressed = false;
             ECOIsPressed = false;
             GraphicIsPressed = false;
-            MovieIsPressed = true;
+            MovieIsPressed = false;
             sRGBIsPressed = false;
             RGB1_IsPressed = false;
             RGB2_IsPressed = false;

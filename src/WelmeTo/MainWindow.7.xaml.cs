@@ -31,7 +31,7 @@ namespace WelmeTo
             this.StandardIsPressed = false;
             this.ECOIsPressed = false;
             this.GraphicIsPressed = false;
-            this.MovieIsPressed = true;
+            this.MovieIsPressed = false;
             this.sRGBIsPressed = false;
             this.RGB1_IsPressed = false;
             this.RGB2_IsPressed = false;
