@@ -74,7 +74,7 @@ namespace WelmeTo
                 label_mon4.Foreground = new SolidColorBrush(Color.FromArgb(0xff, 0xff, 0xff, 0xff));
                 AlririoMonitorIsPressed = false;
                 NonAlririoMonitorIsPressed = false;
-                PredatorMonitorIsPressed = true;
+                PredatorMonitorIsPressed = false;
                 AlririoProjectorIsPressed = true;
                 button_monior4.Style = (Style)FindResource("Alririo_PJT_Button_Press_Style");
             }
