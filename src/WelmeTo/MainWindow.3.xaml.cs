@@ -179,11 +179,11 @@ namespace WelmeTo
                     }
                     // Indices 2 to 4 skip the two calibration names added above. This requires
                     // both calibration resources to exist and at least three of the four color
-                    // modes to be supported; otherwise the indexing throws. The order of the
-                    // checks above decides which three names are shown.
-                    label_mode9_AdobeRGB.Content = ModeLists[2];
-                    label_mode10_sRGB2.Content = ModeLists[3];
-                    label_mode11_Rec709.Content = ModeLists[4];
+                    // modes to be supported; otherwise a missing entry leaves its label blank. The
+                    // order of the checks above decides which three names are shown.
+                    label_mode9_AdobeRGB.Content = ModeLists.Count > 2 ? ModeLists[2] : "";
+                    label_mode10_sRGB2.Content = ModeLists.Count > 3 ? ModeLists[3] : "";
+                    label_mode11_Rec709.Content = ModeLists.Count > 4 ? ModeLists[4] : "";
 
                     Grid_RGB1_Adobe_button.Margin = new System.Windows.Thickness(194, 39, 0, 0);
                     Grid_RGB2_sRGB_button.Margin = new System.Windows.Thickness(344, 39, 0, 0);
@@ -477,17 +477,13 @@ namespace WelmeTo
                 }
                 else if (this.Resources["MovieMode"] != null)
                 {
-                    // Movie is added only when mode8 stays visible. That means neither the full
-                    // game-plus-HDR set, which hides mode8, nor the full sRGB/Reading/Dark room
-                    // set is supported. This keeps ModeLists in step with the buttons actually
-                    // shown.
-                    if ((Alririo_DisplayMode_supprt_list[8] != 1) || (Alririo_DisplayMode_supprt_list[7] != 1) || (Alririo_DisplayMode_supprt_list[6] != 1) || (Alririo_DisplayMode_supprt_list[2] != 1))
+                    // Movie is added only when mode8 stays visible. That means HDR has not
+                    // taken over the mode8 position. This keeps ModeLists in step with the
+                    // buttons actually shown.
+                    if (button_mode8.Visibility == Visibility.Visible)
                     {
-                        if ((Alririo_DisplayMode_supprt_list[4] != 1) || (Alririo_DisplayMode_supprt_list[1] != 1) || (Alririo_DisplayMode_supprt_list[0] != 1))
-                        {
-                            ModeLists.Add(this.Resources["MovieMode"].ToString());
-                            label_mode8.Content = this.Resources["MovieMode"];
-                        }
+                        ModeLists.Add(this.Resources["MovieMode"].ToString());
+                        label_mode8.Content = this.Resources["MovieMode"];
                     }
                 }
                 if (this.Resources["Nochange"] != null)
