@@ -280,10 +280,10 @@ namespace WelmeTo
 
 			RawInputDevice.UnregisterDevice(HidUsageAndPage.GamePad);
 
-			// Setting Cancel keeps the window from closing even though the tray icon, keyboard
-			// hotkey, pipe server and gamepad registration have all just been released; quitting
-			// goes through Application.Shutdown instead, which does not depend on this flag.
-			cancelEventArgs.Cancel = true;
+			// The close is not cancelled, because the tray icon, keyboard hotkey, pipe server and
+			// gamepad registration have all just been released; quitting through
+			// Application.Shutdown also passes here.
+			cancelEventArgs.Cancel = false;
 		}
 
 		private void Move_MouseMove(object sender, System.Windows.Input.MouseEventArgs e)
