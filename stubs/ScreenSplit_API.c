@@ -63,7 +63,7 @@ static void read_working_area(int m)
 
 #ifdef _WIN32
 /* Region k of template t over the working area x, y, w, h with shift values s1, s2, computed as
-   Handler_ScreenSplit (MainWindow.2.xaml.cs) draws it; 0 when the template has no region k. */
+   Handler_ScreenSplit (MainWindow.Constructor.cs) draws it; 0 when the template has no region k. */
 static int template_region(int t, int k, int x, int y, int w, int h, int s1, int s2, int r[4])
 {
 #define R(a, b, c, d) do { r[0] = (a); r[1] = (b); r[2] = (c); r[3] = (d); return 1; } while (0)

@@ -8,7 +8,7 @@ namespace WelmeTo.Tests
 {
     /// <summary>
     /// The auto aim point colour: the helper program writes colour profiles into the pipe, and
-    /// the main window hears them through DXGI_Recieve_event, as MainWindow.2 and 23 join it.
+    /// the main window hears them through DXGI_Recieve_event, as MainWindow.Constructor.cs and MainWindow.KeyboardHotkey.cs join it.
     /// </summary>
     public class ColorProfilePipeTests
     {

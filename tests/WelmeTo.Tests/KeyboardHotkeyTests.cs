@@ -12,7 +12,7 @@ namespace WelmeTo.Tests
         [Fact]
         public void A_press_matches_only_a_configured_modifier_and_key_pair()
         {
-            // Slots as MainWindow.21 sets them and MainWindow.22 clears them.
+            // Slots as MainWindow.ShowPreviewBorder.cs sets them and MainWindow.GamingAimPoint.cs clears them.
             Keys[] modifiers = { Keys.Control, Keys.Shift, Keys.Alt, Keys.None };
             Keys[] keys = { Keys.F1, Keys.F2, Keys.None, Keys.None };
 

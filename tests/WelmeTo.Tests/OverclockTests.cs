@@ -8,7 +8,7 @@ using Xunit;
 namespace WelmeTo.Tests
 {
     /// <summary>
-    /// The overclock job as MainWindow.24 and the OverClock page run it: the model's file
+    /// The overclock job as MainWindow.DeviceTools.cs and the OverClock page run it: the model's file
     /// EDID\&lt;model&gt;.bin beside the program gives the overclocked refresh rate, and enabling
     /// writes that EDID as the monitor's EDID_OVERRIDE (on Mono's registry).
     /// </summary>
