@@ -34,9 +34,9 @@ namespace WelmeTo
             // SetResourceReference looks up the brush by key at runtime, so each "_normal" and
             // "_press" key must exist in the window's resources. A missing key leaves the
             // background unset rather than throwing.
-            button_mode1.SetResourceReference(Button.BackgroundProperty, (object)"Game1_normal");
-            button_mode2.SetResourceReference(Button.BackgroundProperty, (object)"Game2_normal");
-            button_mode3.SetResourceReference(Button.BackgroundProperty, (object)"Game3_press");
+            button_mode1.SetResourceReference(Button.BackgroundProperty, "Game1_normal");
+            button_mode2.SetResourceReference(Button.BackgroundProperty, "Game2_normal");
+            button_mode3.SetResourceReference(Button.BackgroundProperty, "Game3_press");
             button_enable_game1_expander.IsEnabled = false;
             button_enable_game2_expander.IsEnabled = false;
             button_enable_game3_expander.IsEnabled = true;
@@ -56,20 +56,20 @@ namespace WelmeTo
             set_OtherDisplayMode_UIStatustoNormal();
             // Unselected labels use opaque grey (alpha 255, RGB 153,153,153). The selected label
             // uses opaque white (all four channels 255).
-            label_mode1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode3.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
-            label_mode4.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode5.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode6.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode7.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode8.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode3.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
+            label_mode4.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode5.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode6.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode7.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode8.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
             // The calibration buttons and labels are reset here by hand, alongside the two helper
             // calls above, so that both calibration entries show as unselected.
-            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, (object)"Calibration1_normal");
-            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, (object)"Calibration2_normal");
-            label_mode_calibration1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode_calibration2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, "Calibration1_normal");
+            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, "Calibration2_normal");
+            label_mode_calibration1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode_calibration2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
         }
         /// <summary>
         /// Selects the user mode. It is the only mode in this group that enables and shows the user
@@ -100,27 +100,27 @@ namespace WelmeTo
             // Puts all game mode buttons back to their normal look before the non-game buttons are
             // styled below.
             set_GameMode_UIStatustoNormal();
-            button_mode4.SetResourceReference(Button.BackgroundProperty, (object)"User_press");
-            button_mode5.SetResourceReference(Button.BackgroundProperty, (object)"Standard_normal");
-            button_mode6.SetResourceReference(Button.BackgroundProperty, (object)"Graphic_normal");
+            button_mode4.SetResourceReference(Button.BackgroundProperty, "User_press");
+            button_mode5.SetResourceReference(Button.BackgroundProperty, "Standard_normal");
+            button_mode6.SetResourceReference(Button.BackgroundProperty, "Graphic_normal");
             // The artwork for button_mode7 and button_mode8 depends on the model. ConceptD models
             // that are not the CM2241W show ECO and CAD. The CM2241W shows CAD and Movie. All
             // other models show ECO and Movie. The CM2241W is checked inside the first condition
             // so that it never falls into the ConceptD branch, even when both flags are true.
             if (Alririo_Special_Model_List.IsConceptD_Model && !Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"CAD_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
             }
             else if (Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"CAD_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
             }
             else
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
 
 
 
@@ -132,22 +132,22 @@ namespace WelmeTo
             // The expander button becomes visible, but the panel itself starts collapsed until the
             // user opens it.
             hide_user_expender();
-            label_mode1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode3.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode4.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
-            label_mode5.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode6.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode7.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode8.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode3.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode4.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
+            label_mode5.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode6.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode7.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode8.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
 
             // Called after the labels are recoloured, so any styling this helper applies to the
             // other display modes is not overwritten by the lines above.
             set_OtherDisplayMode_UIStatustoNormal();
-            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, (object)"Calibration1_normal");
-            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, (object)"Calibration2_normal");
-            label_mode_calibration1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode_calibration2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, "Calibration1_normal");
+            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, "Calibration2_normal");
+            label_mode_calibration1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode_calibration2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
         }
         /// <summary>
         /// Selects the standard mode. The user expander button is disabled and hidden, and its
@@ -173,46 +173,46 @@ namespace WelmeTo
             Calibration1IsPressed = false;
             Calibration2IsPressed = false;
             set_GameMode_UIStatustoNormal();
-            button_mode4.SetResourceReference(Button.BackgroundProperty, (object)"User_normal");
-            button_mode5.SetResourceReference(Button.BackgroundProperty, (object)"Standard_press");
-            button_mode6.SetResourceReference(Button.BackgroundProperty, (object)"Graphic_normal");
+            button_mode4.SetResourceReference(Button.BackgroundProperty, "User_normal");
+            button_mode5.SetResourceReference(Button.BackgroundProperty, "Standard_press");
+            button_mode6.SetResourceReference(Button.BackgroundProperty, "Graphic_normal");
             // The same three-way model split as in the other selectors. The only difference
             // between these methods is which of button_mode7 and button_mode8 gets the "_press"
             // key.
             if (Alririo_Special_Model_List.IsConceptD_Model && !Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"CAD_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
             }
             else if (Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"CAD_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
             }
             else
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
 
             }
 
             button_enable_user_expander.IsEnabled = false; ;
             button_enable_user_expander.Visibility = Visibility.Hidden;
             hide_user_expender();
-            label_mode1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode3.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode4.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode5.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
-            label_mode6.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode7.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode8.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode3.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode4.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode5.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
+            label_mode6.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode7.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode8.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
 
             set_OtherDisplayMode_UIStatustoNormal();
-            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, (object)"Calibration1_normal");
-            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, (object)"Calibration2_normal");
-            label_mode_calibration1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode_calibration2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, "Calibration1_normal");
+            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, "Calibration2_normal");
+            label_mode_calibration1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode_calibration2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
         }
         /// <summary>
         /// Selects the ECO flag. On the CM2241W, button_mode7 carries CAD artwork, so the pressed
@@ -238,26 +238,26 @@ namespace WelmeTo
             Calibration1IsPressed = false;
             Calibration2IsPressed = false;
             set_GameMode_UIStatustoNormal();
-            button_mode4.SetResourceReference(Button.BackgroundProperty, (object)"User_normal");
-            button_mode5.SetResourceReference(Button.BackgroundProperty, (object)"Standard_normal");
-            button_mode6.SetResourceReference(Button.BackgroundProperty, (object)"Graphic_normal");
+            button_mode4.SetResourceReference(Button.BackgroundProperty, "User_normal");
+            button_mode5.SetResourceReference(Button.BackgroundProperty, "Standard_normal");
+            button_mode6.SetResourceReference(Button.BackgroundProperty, "Graphic_normal");
             // The same model condition decides which resource key means pressed for button_mode7.
             // The key names must match the artwork chosen for this slot in the other selectors, or
             // the button would change picture when it is pressed.
             if (Alririo_Special_Model_List.IsConceptD_Model && !Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_press");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"CAD_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_press");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
             }
             else if (Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"CAD_press");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "CAD_press");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
             }
             else
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_press");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_press");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
 
 
 
@@ -266,19 +266,19 @@ namespace WelmeTo
             button_enable_user_expander.IsEnabled = false; ;
             button_enable_user_expander.Visibility = Visibility.Hidden;
             hide_user_expender();
-            label_mode1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode3.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode4.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode5.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode6.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
-            label_mode7.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode8.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode3.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode4.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode5.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode6.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
+            label_mode7.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode8.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
             set_OtherDisplayMode_UIStatustoNormal();
-            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, (object)"Calibration1_normal");
-            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, (object)"Calibration2_normal");
-            label_mode_calibration1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode_calibration2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, "Calibration1_normal");
+            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, "Calibration2_normal");
+            label_mode_calibration1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode_calibration2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
         }
         /// <summary>
         /// Selects the graphic mode. button_mode6 gets the pressed brush regardless of model,
@@ -304,23 +304,23 @@ namespace WelmeTo
             Calibration1IsPressed = false;
             Calibration2IsPressed = false;
             set_GameMode_UIStatustoNormal();
-            button_mode4.SetResourceReference(Button.BackgroundProperty, (object)"User_normal");
-            button_mode5.SetResourceReference(Button.BackgroundProperty, (object)"Standard_normal");
-            button_mode6.SetResourceReference(Button.BackgroundProperty, (object)"Graphic_press");
+            button_mode4.SetResourceReference(Button.BackgroundProperty, "User_normal");
+            button_mode5.SetResourceReference(Button.BackgroundProperty, "Standard_normal");
+            button_mode6.SetResourceReference(Button.BackgroundProperty, "Graphic_press");
             if (Alririo_Special_Model_List.IsConceptD_Model && !Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"CAD_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
             }
             else if (Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"CAD_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
             }
             else
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
 
 
 
@@ -331,19 +331,19 @@ namespace WelmeTo
             button_enable_user_expander.IsEnabled = false; ;
             button_enable_user_expander.Visibility = Visibility.Hidden;
             hide_user_expender();
-            label_mode1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode3.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode4.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode5.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode6.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode7.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
-            label_mode8.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode3.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode4.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode5.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode6.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode7.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
+            label_mode8.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
             set_OtherDisplayMode_UIStatustoNormal();
-            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, (object)"Calibration1_normal");
-            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, (object)"Calibration2_normal");
-            label_mode_calibration1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode_calibration2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, "Calibration1_normal");
+            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, "Calibration2_normal");
+            label_mode_calibration1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode_calibration2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
         }
         /// <summary>
         /// Selects the movie flag. The pressed brush goes to button_mode8, which is "CAD_press" on
@@ -369,25 +369,25 @@ namespace WelmeTo
             Calibration1IsPressed = false;
             Calibration2IsPressed = false;
             set_GameMode_UIStatustoNormal();
-            button_mode4.SetResourceReference(Button.BackgroundProperty, (object)"User_normal");
-            button_mode5.SetResourceReference(Button.BackgroundProperty, (object)"Standard_normal");
-            button_mode6.SetResourceReference(Button.BackgroundProperty, (object)"Graphic_normal");
+            button_mode4.SetResourceReference(Button.BackgroundProperty, "User_normal");
+            button_mode5.SetResourceReference(Button.BackgroundProperty, "Standard_normal");
+            button_mode6.SetResourceReference(Button.BackgroundProperty, "Graphic_normal");
 
 
             if (Alririo_Special_Model_List.IsConceptD_Model && !Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"CAD_press");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "CAD_press");
             }
             else if (Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"CAD_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_press");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_press");
             }
             else
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_press");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_press");
 
 
 
@@ -399,19 +399,19 @@ namespace WelmeTo
             button_enable_user_expander.IsEnabled = false; ;
             button_enable_user_expander.Visibility = Visibility.Hidden;
             hide_user_expender();
-            label_mode1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode3.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode4.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode5.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode6.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode7.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode8.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
+            label_mode1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode3.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode4.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode5.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode6.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode7.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode8.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
             set_OtherDisplayMode_UIStatustoNormal();
-            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, (object)"Calibration1_normal");
-            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, (object)"Calibration2_normal");
-            label_mode_calibration1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode_calibration2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, "Calibration1_normal");
+            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, "Calibration2_normal");
+            label_mode_calibration1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode_calibration2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
         }
 
         /// <summary>
@@ -440,23 +440,23 @@ namespace WelmeTo
             Calibration1IsPressed = true;
             Calibration2IsPressed = false;
             set_GameMode_UIStatustoNormal();
-            button_mode4.SetResourceReference(Button.BackgroundProperty, (object)"User_normal");
-            button_mode5.SetResourceReference(Button.BackgroundProperty, (object)"Standard_normal");
-            button_mode6.SetResourceReference(Button.BackgroundProperty, (object)"Graphic_normal");
+            button_mode4.SetResourceReference(Button.BackgroundProperty, "User_normal");
+            button_mode5.SetResourceReference(Button.BackgroundProperty, "Standard_normal");
+            button_mode6.SetResourceReference(Button.BackgroundProperty, "Graphic_normal");
             if (Alririo_Special_Model_List.IsConceptD_Model && !Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"CAD_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
             }
             else if (Alririo_Special_Model_List.Is_CM2241W)
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"CAD_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "CAD_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
             }
             else
             {
-                button_mode7.SetResourceReference(Button.BackgroundProperty, (object)"ECO_normal");
-                button_mode8.SetResourceReference(Button.BackgroundProperty, (object)"Movie_normal");
+                button_mode7.SetResourceReference(Button.BackgroundProperty, "ECO_normal");
+                button_mode8.SetResourceReference(Button.BackgroundProperty, "Movie_normal");
 
 
 
@@ -464,26 +464,26 @@ namespace WelmeTo
 
             // The calibration buttons are styled here, before the expander and label updates,
             // rather than at the end as in the other selectors.
-            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, (object)"Calibration1_press");
-            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, (object)"Calibration2_normal");
+            button_mode_calibration1.SetResourceReference(Button.BackgroundProperty, "Calibration1_press");
+            button_mode_calibration2.SetResourceReference(Button.BackgroundProperty, "Calibration2_normal");
 
 
             button_enable_user_expander.IsEnabled = false; ;
             button_enable_user_expander.Visibility = Visibility.Hidden;
             hide_user_expender();
-            label_mode1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode3.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode4.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode5.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode6.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode7.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
-            label_mode8.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode3.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode4.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode5.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode6.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode7.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode8.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
 
             // Opaque white marks this calibration entry as the current one. The other calibration
             // label stays grey (153,153,153).
-            label_mode_calibration1.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
-            label_mode_calibration2.Foreground = (Brush)new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
+            label_mode_calibration1.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue));
+            label_mode_calibration2.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 153, 153, 153));
             // Runs last in this method, after the calibration label colours have been set above.
             set_OtherDisplayMode_UIStatustoNormal();
         }

@@ -128,8 +128,8 @@ namespace WelmeTo
           // 7, and 7 slots remain for the other modes.
           Grid_PJT_User.Margin = new System.Windows.Thickness(location_displaybutton_left[Max_display_count - 1],
                                                               location_displaybutton_top[Max_display_count - 1],
-                                                              (double)62,
-                                                              (double)10);
+                                                              62,
+                                                              10);
 
           Max_display_count = Max_display_count - 1;
           new_UserMode = false;
@@ -148,8 +148,8 @@ namespace WelmeTo
             Grid_PJT_User3.Visibility = System.Windows.Visibility.Visible;
             Grid_PJT_User3.Margin = new System.Windows.Thickness(location_displaybutton_left[Max_display_count - 1],
                                                                  location_displaybutton_top[Max_display_count - 1],
-                                                                 (double)88,
-                                                                 (double)5);
+                                                                 88,
+                                                                 5);
 
             Max_display_count = Max_display_count - 1;
           }
@@ -162,8 +162,8 @@ namespace WelmeTo
             Grid_PJT_User2.Visibility = System.Windows.Visibility.Visible;
             Grid_PJT_User2.Margin = new System.Windows.Thickness(location_displaybutton_left[Max_display_count - 1],
                                                                  location_displaybutton_top[Max_display_count - 1],
-                                                                 (double)241,
-                                                                 (double)5);
+                                                                 241,
+                                                                 5);
 
             Max_display_count = Max_display_count - 1;
           }
@@ -176,8 +176,8 @@ namespace WelmeTo
             Grid_PJT_User1.Visibility = System.Windows.Visibility.Visible;
             Grid_PJT_User1.Margin = new System.Windows.Thickness(location_displaybutton_left[Max_display_count - 1],
                                                                  location_displaybutton_top[Max_display_count - 1],
-                                                                 (double)393,
-                                                                 (double)5);
+                                                                 393,
+                                                                 5);
             
             Max_display_count = Max_display_count - 1;
           }
@@ -200,8 +200,8 @@ namespace WelmeTo
           // the slot tables.
           Grid_PJT_Presentation.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                       location_displaybutton_top[show_count],
-                                                                      (double)0,
-                                                                      (double)0);
+                                                                      0,
+                                                                      0);
 
           show_count = show_count + 1;
         }
@@ -214,8 +214,8 @@ namespace WelmeTo
           Grid_PJT_Standard.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_Standard.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                   location_displaybutton_top[show_count],
-                                                                  (double)0,
-                                                                  (double)0);
+                                                                  0,
+                                                                  0);
 
           show_count = show_count + 1;
         }
@@ -228,8 +228,8 @@ namespace WelmeTo
           Grid_PJT_Rec709.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_Rec709.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                 location_displaybutton_top[show_count],
-                                                                (double)0,
-                                                                (double)0);
+                                                                0,
+                                                                0);
 
           show_count = show_count + 1;
         }
@@ -244,8 +244,8 @@ namespace WelmeTo
           Grid_PJT_Movie.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_Movie.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                location_displaybutton_top[show_count],
-                                                               (double)0,
-                                                               (double)0);
+                                                               0,
+                                                               0);
 
           show_count = show_count + 1;
         }
@@ -258,8 +258,8 @@ namespace WelmeTo
           Grid_PJT_DarkCinema.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_DarkCinema.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                     location_displaybutton_top[show_count],
-                                                                    (double)0,
-                                                                    (double)0);
+                                                                    0,
+                                                                    0);
 
           show_count = show_count + 1;
         }
@@ -272,8 +272,8 @@ namespace WelmeTo
           Grid_PJT_Game.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_Game.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                              location_displaybutton_top[show_count],
-                                                             (double)0,
-                                                             (double)0);
+                                                             0,
+                                                             0);
 
           show_count = show_count + 1;
         }
@@ -287,8 +287,8 @@ namespace WelmeTo
           Grid_PJT_GameDark.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_GameDark.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                  location_displaybutton_top[show_count],
-                                                                 (double)0,
-                                                                 (double)0);
+                                                                 0,
+                                                                 0);
 
           show_count = show_count + 1;
         }
@@ -301,8 +301,8 @@ namespace WelmeTo
           Grid_PJT_Sports.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_Sports.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                 location_displaybutton_top[show_count],
-                                                                (double)0,
-                                                                (double)0);
+                                                                0,
+                                                                0);
 
           show_count = show_count + 1;
         }
@@ -315,8 +315,8 @@ namespace WelmeTo
           Grid_PJT_Football.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_Football.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                   location_displaybutton_top[show_count],
-                                                                  (double)0,
-                                                                  (double)0);
+                                                                  0,
+                                                                  0);
 
           show_count = show_count + 1;
         }
@@ -329,8 +329,8 @@ namespace WelmeTo
           Grid_PJT_GameBright.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_GameBright.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                    location_displaybutton_top[show_count],
-                                                                   (double)0,
-                                                                   (double)0);
+                                                                   0,
+                                                                   0);
 
           show_count = show_count + 1;
         }
@@ -343,8 +343,8 @@ namespace WelmeTo
           Grid_PJT_Bright.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_Bright.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                 location_displaybutton_top[show_count],
-                                                                (double)0,
-                                                                (double)0);
+                                                                0,
+                                                                0);
 
           show_count = show_count + 1;
         }
@@ -359,8 +359,8 @@ namespace WelmeTo
           Grid_PJT_Silent.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_Silent.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                 location_displaybutton_top[show_count],
-                                                                (double)0,
-                                                                (double)0);
+                                                                0,
+                                                                0);
 
           show_count = show_count + 1;
         }
@@ -373,8 +373,8 @@ namespace WelmeTo
           Grid_PJT_sRGB.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_sRGB.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                               location_displaybutton_top[show_count],
-                                                              (double)0,
-                                                              (double)0);
+                                                              0,
+                                                              0);
 
           show_count = show_count + 1;
         }
@@ -387,8 +387,8 @@ namespace WelmeTo
           Grid_PJT_EcoPro.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_EcoPro.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                 location_displaybutton_top[show_count],
-                                                                (double)0,
-                                                                (double)0);
+                                                                0,
+                                                                0);
 
           show_count = show_count + 1;
         }
@@ -401,8 +401,8 @@ namespace WelmeTo
           Grid_PJT_GameAuto.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_GameAuto.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                   location_displaybutton_top[show_count],
-                                                                  (double)0,
-                                                                  (double)0);
+                                                                  0,
+                                                                  0);
 
           show_count = show_count + 1;
         }
@@ -415,8 +415,8 @@ namespace WelmeTo
           Grid_PJT_DarkFPS.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_DarkFPS.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                  location_displaybutton_top[show_count],
-                                                                 (double)0,
-                                                                 (double)0);
+                                                                 0,
+                                                                 0);
 
           show_count = show_count + 1;
         }
@@ -429,8 +429,8 @@ namespace WelmeTo
           Grid_PJT_BrightFPS.Visibility = System.Windows.Visibility.Visible;
           Grid_PJT_BrightFPS.Margin = new System.Windows.Thickness(location_displaybutton_left[show_count],
                                                                   location_displaybutton_top[show_count],
-                                                                  (double)0,
-                                                                  (double)0);
+                                                                  0,
+                                                                  0);
 
           show_count = show_count + 1;
         }
@@ -453,47 +453,47 @@ namespace WelmeTo
     private void Enable_all_DisplayMode_for_PJT3D()
     {
       Grid_PJT_Bright.IsEnabled = true;
-      Grid_PJT_Bright.Opacity = (double)1;
+      Grid_PJT_Bright.Opacity = 1;
       Grid_PJT_Presentation.IsEnabled = true;
-      Grid_PJT_Presentation.Opacity = (double)1;
+      Grid_PJT_Presentation.Opacity = 1;
       Grid_PJT_Standard.IsEnabled = true;
-      Grid_PJT_Standard.Opacity = (double)1;
+      Grid_PJT_Standard.Opacity = 1;
       Grid_PJT_Rec709.IsEnabled = true;
-      Grid_PJT_Rec709.Opacity = (double)1;
+      Grid_PJT_Rec709.Opacity = 1;
       Grid_PJT_Movie.IsEnabled = true;
-      Grid_PJT_Movie.Opacity = (double)1;
+      Grid_PJT_Movie.Opacity = 1;
       Grid_PJT_DarkCinema.IsEnabled = true;
-      Grid_PJT_DarkCinema.Opacity = (double)1;
+      Grid_PJT_DarkCinema.Opacity = 1;
       Grid_PJT_GameDark.IsEnabled = true;
-      Grid_PJT_GameDark.Opacity = (double)1;
+      Grid_PJT_GameDark.Opacity = 1;
       Grid_PJT_GameBright.IsEnabled = true;
-      Grid_PJT_GameBright.Opacity = (double)1;
+      Grid_PJT_GameBright.Opacity = 1;
       Grid_PJT_Game.IsEnabled = true;
-      Grid_PJT_Game.Opacity = (double)1;
+      Grid_PJT_Game.Opacity = 1;
       Grid_PJT_Sports.IsEnabled = true;
-      Grid_PJT_Sports.Opacity = (double)1;
+      Grid_PJT_Sports.Opacity = 1;
       Grid_PJT_Football.IsEnabled = true;
-      Grid_PJT_Football.Opacity = (double)1;
+      Grid_PJT_Football.Opacity = 1;
       Grid_PJT_User3.IsEnabled = true;
-      Grid_PJT_User3.Opacity = (double)1;
+      Grid_PJT_User3.Opacity = 1;
       Grid_PJT_User2.IsEnabled = true;
-      Grid_PJT_User2.Opacity = (double)1;
+      Grid_PJT_User2.Opacity = 1;
       Grid_PJT_User1.IsEnabled = true;
-      Grid_PJT_User1.Opacity = (double)1;
+      Grid_PJT_User1.Opacity = 1;
       Grid_PJT_User.IsEnabled = true;
-      Grid_PJT_User.Opacity = (double)1;
+      Grid_PJT_User.Opacity = 1;
       Grid_PJT_Silent.IsEnabled = true;
-      Grid_PJT_Silent.Opacity = (double)1;
+      Grid_PJT_Silent.Opacity = 1;
       Grid_PJT_sRGB.IsEnabled = true;
-      Grid_PJT_sRGB.Opacity = (double)1;
+      Grid_PJT_sRGB.Opacity = 1;
       Grid_PJT_EcoPro.IsEnabled = true;
-      Grid_PJT_EcoPro.Opacity = (double)1;
+      Grid_PJT_EcoPro.Opacity = 1;
       Grid_PJT_GameAuto.IsEnabled = true;
-      Grid_PJT_GameAuto.Opacity = (double)1;
+      Grid_PJT_GameAuto.Opacity = 1;
       Grid_PJT_DarkFPS.IsEnabled = true;
-      Grid_PJT_DarkFPS.Opacity = (double)1;
+      Grid_PJT_DarkFPS.Opacity = 1;
       Grid_PJT_BrightFPS.IsEnabled = true;
-      Grid_PJT_BrightFPS.Opacity = (double)1;
+      Grid_PJT_BrightFPS.Opacity = 1;
     }
 
     /// <summary>
@@ -503,45 +503,45 @@ namespace WelmeTo
     private void Disable_not_support_DisplayMode_for_PJT3D()
     {
       Grid_PJT_Bright.IsEnabled = false;
-      Grid_PJT_Bright.Opacity = (double)0.3;
+      Grid_PJT_Bright.Opacity = 0.3;
       Grid_PJT_Presentation.IsEnabled = false;
-      Grid_PJT_Presentation.Opacity = (double)0.3;
+      Grid_PJT_Presentation.Opacity = 0.3;
       Grid_PJT_Rec709.IsEnabled = false;
-      Grid_PJT_Rec709.Opacity = (double)0.3;
+      Grid_PJT_Rec709.Opacity = 0.3;
       Grid_PJT_Movie.IsEnabled = false;
-      Grid_PJT_Movie.Opacity = (double)0.3;
+      Grid_PJT_Movie.Opacity = 0.3;
       Grid_PJT_DarkCinema.IsEnabled = false;
-      Grid_PJT_DarkCinema.Opacity = (double)0.3;
+      Grid_PJT_DarkCinema.Opacity = 0.3;
       Grid_PJT_GameDark.IsEnabled = false;
-      Grid_PJT_GameDark.Opacity = (double)0.3;
+      Grid_PJT_GameDark.Opacity = 0.3;
       Grid_PJT_GameBright.IsEnabled = false;
-      Grid_PJT_GameBright.Opacity = (double)0.3;
+      Grid_PJT_GameBright.Opacity = 0.3;
       Grid_PJT_Game.IsEnabled = false;
-      Grid_PJT_Game.Opacity = (double)0.3;
+      Grid_PJT_Game.Opacity = 0.3;
       Grid_PJT_Sports.IsEnabled = false;
-      Grid_PJT_Sports.Opacity = (double)0.3;
+      Grid_PJT_Sports.Opacity = 0.3;
       Grid_PJT_Football.IsEnabled = false;
-      Grid_PJT_Football.Opacity = (double)0.3;
+      Grid_PJT_Football.Opacity = 0.3;
       Grid_PJT_User3.IsEnabled = false;
-      Grid_PJT_User3.Opacity = (double)0.3;
+      Grid_PJT_User3.Opacity = 0.3;
       Grid_PJT_User2.IsEnabled = false;
-      Grid_PJT_User2.Opacity = (double)0.3;
+      Grid_PJT_User2.Opacity = 0.3;
       Grid_PJT_User1.IsEnabled = false;
-      Grid_PJT_User1.Opacity = (double)0.3;
+      Grid_PJT_User1.Opacity = 0.3;
       Grid_PJT_User.IsEnabled = false;
-      Grid_PJT_User.Opacity = (double)0.3;
+      Grid_PJT_User.Opacity = 0.3;
       Grid_PJT_Silent.IsEnabled = false;
-      Grid_PJT_Silent.Opacity = (double)0.3;
+      Grid_PJT_Silent.Opacity = 0.3;
       Grid_PJT_sRGB.IsEnabled = false;
-      Grid_PJT_sRGB.Opacity = (double)0.3;
+      Grid_PJT_sRGB.Opacity = 0.3;
       Grid_PJT_EcoPro.IsEnabled = false;
-      Grid_PJT_EcoPro.Opacity = (double)0.3;
+      Grid_PJT_EcoPro.Opacity = 0.3;
       Grid_PJT_GameAuto.IsEnabled = false;
-      Grid_PJT_GameAuto.Opacity = (double)0.3;
+      Grid_PJT_GameAuto.Opacity = 0.3;
       Grid_PJT_DarkFPS.IsEnabled = false;
-      Grid_PJT_DarkFPS.Opacity = (double)0.3;
+      Grid_PJT_DarkFPS.Opacity = 0.3;
       Grid_PJT_BrightFPS.IsEnabled = false;
-      Grid_PJT_BrightFPS.Opacity = (double)0.3;
+      Grid_PJT_BrightFPS.Opacity = 0.3;
     }
 
     /// <summary>

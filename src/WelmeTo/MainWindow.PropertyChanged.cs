@@ -234,41 +234,41 @@ namespace WelmeTo
             {
                 // Reordering these branches changes the result only when two list entries are
                 // equal ignoring case; the earlier one then wins.
-                if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[0], true) == 0)
+                if (string.Compare(display_mode, DisplayModeString_Lists[0], true) == 0)
                     return 5;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[1], true) == 0)
+                else if (string.Compare(display_mode, DisplayModeString_Lists[1], true) == 0)
                     return 6;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[2], true) == 0)
+                else if (string.Compare(display_mode, DisplayModeString_Lists[2], true) == 0)
                     return 7;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[3], true) == 0)//Game
+                else if (string.Compare(display_mode, DisplayModeString_Lists[3], true) == 0)//Game
                     return 0;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[4], true) == 0)//Movie
+                else if (string.Compare(display_mode, DisplayModeString_Lists[4], true) == 0)//Movie
                     return 1;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[5], true) == 0)//Photo
+                else if (string.Compare(display_mode, DisplayModeString_Lists[5], true) == 0)//Photo
                     return 2;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[6], true) == 0)//Web
+                else if (string.Compare(display_mode, DisplayModeString_Lists[6], true) == 0)//Web
                     return 3;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[7], true) == 0)//Adobe RGB
+                else if (string.Compare(display_mode, DisplayModeString_Lists[7], true) == 0)//Adobe RGB
                     return 4;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[9], true) == 0)//Discrete Gaming
+                else if (string.Compare(display_mode, DisplayModeString_Lists[9], true) == 0)//Discrete Gaming
                     return 8;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[10], true) == 0)//FPS Dark
+                else if (string.Compare(display_mode, DisplayModeString_Lists[10], true) == 0)//FPS Dark
                     return 9;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[11], true) == 0)//FPS Bright
+                else if (string.Compare(display_mode, DisplayModeString_Lists[11], true) == 0)//FPS Bright
                     return 10;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[12], true) == 0)
+                else if (string.Compare(display_mode, DisplayModeString_Lists[12], true) == 0)
                     return 11;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[13], true) == 0)// EReader
+                else if (string.Compare(display_mode, DisplayModeString_Lists[13], true) == 0)// EReader
                     return 12;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[14], true) == 0)//User defined mode
+                else if (string.Compare(display_mode, DisplayModeString_Lists[14], true) == 0)//User defined mode
                     return 13;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[36], true) == 0)//sports mode
+                else if (string.Compare(display_mode, DisplayModeString_Lists[36], true) == 0)//sports mode
                     return 14;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[37], true) == 0)//football mode
+                else if (string.Compare(display_mode, DisplayModeString_Lists[37], true) == 0)//football mode
                     return 15;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[38], true) == 0)//Day2Day-Game mode
+                else if (string.Compare(display_mode, DisplayModeString_Lists[38], true) == 0)//Day2Day-Game mode
                     return 16;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[39], true) == 0)//Day2Day-Silent mode
+                else if (string.Compare(display_mode, DisplayModeString_Lists[39], true) == 0)//Day2Day-Silent mode
                     return 17;
                 else
                     return 99;
@@ -279,47 +279,47 @@ namespace WelmeTo
                 // their own. User is 9 here but 13 on a non-PJT device, and the Day2Day entries
                 // run 16 to 20. The two branches share no index, so editing a name in one half
                 // never changes the result of the other.
-                if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[15], true) == 0)// sports  
+                if (string.Compare(display_mode, DisplayModeString_Lists[15], true) == 0)// sports  
                     return 14;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[16], true) == 0)// football
+                else if (string.Compare(display_mode, DisplayModeString_Lists[16], true) == 0)// football
                     return 15;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[17], true) == 0)// Game
+                else if (string.Compare(display_mode, DisplayModeString_Lists[17], true) == 0)// Game
                     return 0;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[18], true) == 0)// Movie
+                else if (string.Compare(display_mode, DisplayModeString_Lists[18], true) == 0)// Movie
                     return 1;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[19], true) == 0)// photo
+                else if (string.Compare(display_mode, DisplayModeString_Lists[19], true) == 0)// photo
                     return 2;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[20], true) == 0)// User
+                else if (string.Compare(display_mode, DisplayModeString_Lists[20], true) == 0)// User
                     return 9;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[21], true) == 0)// web
+                else if (string.Compare(display_mode, DisplayModeString_Lists[21], true) == 0)// web
                     return 3;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[22], true) == 0)// Adobe RGB
+                else if (string.Compare(display_mode, DisplayModeString_Lists[22], true) == 0)// Adobe RGB
                     return 4;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[23], true) == 0)// Discrete Gagming
+                else if (string.Compare(display_mode, DisplayModeString_Lists[23], true) == 0)// Discrete Gagming
                     return 10;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[24], true) == 0)// fps dark
+                else if (string.Compare(display_mode, DisplayModeString_Lists[24], true) == 0)// fps dark
                     return 11;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[25], true) == 0)// fps bright
+                else if (string.Compare(display_mode, DisplayModeString_Lists[25], true) == 0)// fps bright
                     return 5;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[26], true) == 0)// fps gun
+                else if (string.Compare(display_mode, DisplayModeString_Lists[26], true) == 0)// fps gun
                     return 6;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[27], true) == 0)// ereader
+                else if (string.Compare(display_mode, DisplayModeString_Lists[27], true) == 0)// ereader
                     return 7;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[28], true) == 0)// Silent
+                else if (string.Compare(display_mode, DisplayModeString_Lists[28], true) == 0)// Silent
                     return 8;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[29], true) == 0)// sRGB
+                else if (string.Compare(display_mode, DisplayModeString_Lists[29], true) == 0)// sRGB
                     return 13;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[30], true) == 0) // Eco
+                else if (string.Compare(display_mode, DisplayModeString_Lists[30], true) == 0) // Eco
                     return 12;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[31], true) == 0) // Day2day
+                else if (string.Compare(display_mode, DisplayModeString_Lists[31], true) == 0) // Day2day
                     return 16;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[32], true) == 0) // Day2day-game-auto
+                else if (string.Compare(display_mode, DisplayModeString_Lists[32], true) == 0) // Day2day-game-auto
                     return 17;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[33], true) == 0) // Day2day-game-daek
+                else if (string.Compare(display_mode, DisplayModeString_Lists[33], true) == 0) // Day2day-game-daek
                     return 18;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[34], true) == 0) // Day2day-game-bright
+                else if (string.Compare(display_mode, DisplayModeString_Lists[34], true) == 0) // Day2day-game-bright
                     return 19;
-                else if (string.Compare((string)display_mode, (string)DisplayModeString_Lists[35], true) == 0) // Day2day-game-user
+                else if (string.Compare(display_mode, DisplayModeString_Lists[35], true) == 0) // Day2day-game-user
                     return 20;
             }
             // Reached only by a PJT device whose name matched none of indices 15 to 35; the

@@ -46,7 +46,7 @@ namespace WelmeTo
             // the values used below are current.
             Customize_template_setting();
 
-            control_Location_2 = ((System.Windows.Forms.Control)act_control_2).Location;
+            control_Location_2 = act_control_2.Location;
             // Only the X offset since mouse-down is applied, so the divider cannot drift
             // vertically while it is dragged.
             control_Location_2.Offset(e.Location.X - mousedown_Location_2.X, 0);
@@ -60,20 +60,20 @@ namespace WelmeTo
             if (Customize_select_template == 3 && control_Location_2.X <= hint_border[6].Location.X + border_limit_left)
             {
                 control_Location_2.X = hint_border[6].Location.X + border_limit_left;
-                ((System.Windows.Forms.Control)act_control_2).Location = control_Location_2;
+                act_control_2.Location = control_Location_2;
             }
             else if (control_Location_2.X <= border_limit_left)
             {
                 control_Location_2.X = border_limit_left;
-                ((System.Windows.Forms.Control)act_control_2).Location = control_Location_2;
+                act_control_2.Location = control_Location_2;
             }
             else if (control_Location_2.X >= border_limit_right)
             {
                 control_Location_2.X = border_limit_right;
-                ((System.Windows.Forms.Control)act_control_2).Location = control_Location_2;
+                act_control_2.Location = control_Location_2;
             }
             else
-                ((System.Windows.Forms.Control)act_control_2).Location = control_Location_2;
+                act_control_2.Location = control_Location_2;
             // The resize cursor is set through the WPF Mouse override. It stays in place until a
             // mouse-up or a leave handler clears it.
             Mouse.OverrideCursor = FormsCursor.SizeWE;
@@ -83,21 +83,21 @@ namespace WelmeTo
             {
                 // In template 3, label 1 fills the gap between the first divider and this one, and
                 // label 2 fills the rest of the width.
-                hint_text[1].Width = ((System.Windows.Forms.Control)act_control_2).Location.X - act_control.Location.X;
-                hint_text[2].Width = ShowPreview_Position_Width - ((System.Windows.Forms.Control)act_control_2).Location.X;
-                hint_text[2].Location = new System.Drawing.Point(((System.Windows.Forms.Control)act_control_2).Location.X, hint_text[2].Location.Y);
+                hint_text[1].Width = act_control_2.Location.X - act_control.Location.X;
+                hint_text[2].Width = ShowPreview_Position_Width - act_control_2.Location.X;
+                hint_text[2].Location = new System.Drawing.Point(act_control_2.Location.X, hint_text[2].Location.Y);
             }
             else if (Customize_select_template == 4)
             {
-                hint_text[1].Width = ((System.Windows.Forms.Control)act_control_2).Location.X;
-                hint_text[2].Width = ShowPreview_Position_Width - ((System.Windows.Forms.Control)act_control_2).Location.X;
-                hint_text[2].Location = new System.Drawing.Point(((System.Windows.Forms.Control)act_control_2).Location.X, hint_text[2].Location.Y);
+                hint_text[1].Width = act_control_2.Location.X;
+                hint_text[2].Width = ShowPreview_Position_Width - act_control_2.Location.X;
+                hint_text[2].Location = new System.Drawing.Point(act_control_2.Location.X, hint_text[2].Location.Y);
             }
             else if (Customize_select_template == 5)
             {
-                hint_text[0].Width = ((System.Windows.Forms.Control)act_control_2).Location.X;
-                hint_text[1].Width = ShowPreview_Position_Width - ((System.Windows.Forms.Control)act_control_2).Location.X;
-                hint_text[1].Location = new System.Drawing.Point(((System.Windows.Forms.Control)act_control_2).Location.X, hint_text[1].Location.Y);
+                hint_text[0].Width = act_control_2.Location.X;
+                hint_text[1].Width = ShowPreview_Position_Width - act_control_2.Location.X;
+                hint_text[1].Location = new System.Drawing.Point(act_control_2.Location.X, hint_text[1].Location.Y);
             }
             form_ShowPreview.Refresh();
         }
@@ -133,52 +133,52 @@ namespace WelmeTo
             if (control_Location.Y <= border_limit_top)
             {
                 control_Location.Y = border_limit_top;
-                ((System.Windows.Forms.Control)act_control).Location = control_Location;
+                act_control.Location = control_Location;
 
             }
             else if (control_Location.Y >= border_limit_bottom)
             {
                 control_Location.Y = border_limit_bottom;
-                ((System.Windows.Forms.Control)act_control).Location = control_Location;
+                act_control.Location = control_Location;
 
             }
             else
-                ((System.Windows.Forms.Control)act_control).Location = control_Location;
+                act_control.Location = control_Location;
 
             // The labels above the divider take its Y position as their height, and the labels
             // below take the remainder of the preview height.
             if (Customize_select_template == 2)
             {
 
-                hint_text[0].Height = ((System.Windows.Forms.Control)act_control).Location.Y;
-                hint_text[1].Height = ShowPreview_Position_Height - ((System.Windows.Forms.Control)act_control).Location.Y;
-                hint_text[1].Location = new System.Drawing.Point(hint_text[1].Location.X, ((System.Windows.Forms.Control)act_control).Location.Y);
+                hint_text[0].Height = act_control.Location.Y;
+                hint_text[1].Height = ShowPreview_Position_Height - act_control.Location.Y;
+                hint_text[1].Location = new System.Drawing.Point(hint_text[1].Location.X, act_control.Location.Y);
             }
             else if (Customize_select_template == 4)
             {
                 // In template 4, the second divider starts at this divider and runs to the bottom,
                 // so it has to be moved and resized together with it.
-                act_control_2.Location = new System.Drawing.Point(((System.Windows.Forms.Control)act_control_2).Location.X, ((System.Windows.Forms.Control)act_control).Location.Y);
-                act_control_2.Height = ShowPreview_Position_Height - ((System.Windows.Forms.Control)act_control).Location.Y;
+                act_control_2.Location = new System.Drawing.Point(act_control_2.Location.X, act_control.Location.Y);
+                act_control_2.Height = ShowPreview_Position_Height - act_control.Location.Y;
 
-                hint_text[0].Height = ((System.Windows.Forms.Control)act_control).Location.Y;
-                hint_text[1].Height = ShowPreview_Position_Height - ((System.Windows.Forms.Control)act_control).Location.Y;
-                hint_text[1].Location = new System.Drawing.Point(hint_text[1].Location.X, ((System.Windows.Forms.Control)act_control).Location.Y);
-                hint_text[2].Height = ShowPreview_Position_Height - ((System.Windows.Forms.Control)act_control).Location.Y;
-                hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, ((System.Windows.Forms.Control)act_control).Location.Y);
+                hint_text[0].Height = act_control.Location.Y;
+                hint_text[1].Height = ShowPreview_Position_Height - act_control.Location.Y;
+                hint_text[1].Location = new System.Drawing.Point(hint_text[1].Location.X, act_control.Location.Y);
+                hint_text[2].Height = ShowPreview_Position_Height - act_control.Location.Y;
+                hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, act_control.Location.Y);
 
 
             }
             else if (Customize_select_template == 5)
             {
                 // In template 5, the second divider runs from the top edge down to this divider.
-                act_control_2.Location = new System.Drawing.Point(((System.Windows.Forms.Control)act_control_2).Location.X, 0);
-                act_control_2.Height = ((System.Windows.Forms.Control)act_control).Location.Y;
+                act_control_2.Location = new System.Drawing.Point(act_control_2.Location.X, 0);
+                act_control_2.Height = act_control.Location.Y;
 
-                hint_text[0].Height = ((System.Windows.Forms.Control)act_control).Location.Y;
-                hint_text[1].Height = ((System.Windows.Forms.Control)act_control).Location.Y;
-                hint_text[2].Height = ShowPreview_Position_Height - ((System.Windows.Forms.Control)act_control).Location.Y;
-                hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, ((System.Windows.Forms.Control)act_control).Location.Y);
+                hint_text[0].Height = act_control.Location.Y;
+                hint_text[1].Height = act_control.Location.Y;
+                hint_text[2].Height = ShowPreview_Position_Height - act_control.Location.Y;
+                hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, act_control.Location.Y);
             }
             form_ShowPreview.Refresh();
         }
@@ -208,49 +208,49 @@ namespace WelmeTo
             if (curr_location_2.Y <= border_limit_top)
             {
                 curr_location_2.Y = border_limit_top;
-                ((System.Windows.Forms.Control)act_control_2).Location = curr_location_2;
+                act_control_2.Location = curr_location_2;
 
             }
             else if (curr_location_2.Y >= border_limit_bottom)
             {
                 curr_location_2.Y = border_limit_bottom;
-                ((System.Windows.Forms.Control)act_control_2).Location = curr_location_2;
+                act_control_2.Location = curr_location_2;
 
             }
             else
-                ((System.Windows.Forms.Control)act_control_2).Location = curr_location_2;
+                act_control_2.Location = curr_location_2;
 
 
             if (Customize_select_template == 6)
             {
-                hint_text[1].Height = ((System.Windows.Forms.Control)act_control_2).Location.Y;
-                hint_text[2].Height = ShowPreview_Position_Height - ((System.Windows.Forms.Control)act_control_2).Location.Y;
-                hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, ((System.Windows.Forms.Control)act_control_2).Location.Y);
+                hint_text[1].Height = act_control_2.Location.Y;
+                hint_text[2].Height = ShowPreview_Position_Height - act_control_2.Location.Y;
+                hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, act_control_2.Location.Y);
             }
             else if (Customize_select_template == 7)
             {
-                hint_text[0].Height = ((System.Windows.Forms.Control)act_control_2).Location.Y;
-                hint_text[1].Height = ShowPreview_Position_Height - ((System.Windows.Forms.Control)act_control_2).Location.Y;
-                hint_text[1].Location = new System.Drawing.Point(hint_text[1].Location.X, ((System.Windows.Forms.Control)act_control_2).Location.Y);
+                hint_text[0].Height = act_control_2.Location.Y;
+                hint_text[1].Height = ShowPreview_Position_Height - act_control_2.Location.Y;
+                hint_text[1].Location = new System.Drawing.Point(hint_text[1].Location.X, act_control_2.Location.Y);
 
             }
             else if (Customize_select_template == 8)
             {
-                hint_text[0].Height = ((System.Windows.Forms.Control)act_control_2).Location.Y;
-                hint_text[1].Height = ((System.Windows.Forms.Control)act_control_2).Location.Y;
-                hint_text[2].Height = ShowPreview_Position_Height - ((System.Windows.Forms.Control)act_control_2).Location.Y;
-                hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, ((System.Windows.Forms.Control)act_control_2).Location.Y);
+                hint_text[0].Height = act_control_2.Location.Y;
+                hint_text[1].Height = act_control_2.Location.Y;
+                hint_text[2].Height = ShowPreview_Position_Height - act_control_2.Location.Y;
+                hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, act_control_2.Location.Y);
                 // Template 8 has four labels. Both labels below the divider move and resize with
                 // it.
-                hint_text[3].Height = ShowPreview_Position_Height - ((System.Windows.Forms.Control)act_control_2).Location.Y;
-                hint_text[3].Location = new System.Drawing.Point(hint_text[3].Location.X, ((System.Windows.Forms.Control)act_control_2).Location.Y);
+                hint_text[3].Height = ShowPreview_Position_Height - act_control_2.Location.Y;
+                hint_text[3].Location = new System.Drawing.Point(hint_text[3].Location.X, act_control_2.Location.Y);
 
             }
             else if (Customize_select_template == 13)
             {
-                hint_text[1].Height = ((System.Windows.Forms.Control)act_control_2).Location.Y;
-                hint_text[2].Height = ShowPreview_Position_Height - ((System.Windows.Forms.Control)act_control_2).Location.Y;
-                hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, ((System.Windows.Forms.Control)act_control_2).Location.Y);
+                hint_text[1].Height = act_control_2.Location.Y;
+                hint_text[2].Height = ShowPreview_Position_Height - act_control_2.Location.Y;
+                hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, act_control_2.Location.Y);
             }
             System.Windows.Input.Mouse.OverrideCursor = FormsCursor.SizeNS;
             form_ShowPreview.Refresh();
@@ -276,12 +276,12 @@ namespace WelmeTo
                     // The stored shift is the divider position minus its default position, which
                     // here is half the width. For example, with a 900 px preview and the divider
                     // at 500, the shift is 50.
-                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (int)((ShowPreview_Position_Width / 2));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (ShowPreview_Position_Width / 2);
                 }
                 else if (Customize_select_template == 2)
                 {
                     curr_location_1.Y = act_control.Location.Y;
-                    Customize_shift_value_1[MNT_index] = curr_location_1.Y - (int)((ShowPreview_Position_Height / 2));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.Y - (ShowPreview_Position_Height / 2);
 
                 }
                 else if (Customize_select_template == 3)
@@ -290,7 +290,7 @@ namespace WelmeTo
                     curr_location_1.Y = act_control.Location.Y;
                     // The default position for template 3 is one third of the width. With a 900 px
                     // preview and the divider at 350, the shift is 50.
-                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (int)((ShowPreview_Position_Width / 3));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (ShowPreview_Position_Width / 3);
                     // Some templates clear the other divider's drag state here. Templates 1, 2, 8,
                     // 9 and 10 leave it as it is.
                     act_control_2 = null;
@@ -299,35 +299,35 @@ namespace WelmeTo
                 {
                     curr_location_1.X = act_control.Location.X;
                     curr_location_1.Y = act_control.Location.Y;
-                    Customize_shift_value_1[MNT_index] = curr_location_1.Y - (int)((ShowPreview_Position_Height / 2));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.Y - (ShowPreview_Position_Height / 2);
                     act_control_2 = null;
                 }
                 else if (Customize_select_template == 5)
                 {
                     curr_location_1.X = act_control.Location.X;
                     curr_location_1.Y = act_control.Location.Y;
-                    Customize_shift_value_1[MNT_index] = curr_location_1.Y - (int)((ShowPreview_Position_Height / 2));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.Y - (ShowPreview_Position_Height / 2);
                     act_control_2 = null;
                 }
                 else if (Customize_select_template == 6)
                 {
                     curr_location_1.X = act_control.Location.X;
                     curr_location_1.Y = act_control.Location.Y;
-                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (int)((ShowPreview_Position_Width / 2));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (ShowPreview_Position_Width / 2);
                     act_control_2 = null;
                 }
                 else if (Customize_select_template == 7)
                 {
                     curr_location_1.X = act_control.Location.X;
                     curr_location_1.Y = act_control.Location.Y;
-                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (int)((ShowPreview_Position_Width / 2));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (ShowPreview_Position_Width / 2);
                     act_control_2 = null;
                 }
                 else if (Customize_select_template == 8)
                 {
                     curr_location_1.X = act_control.Location.X;
                     curr_location_1.Y = act_control.Location.Y;
-                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (int)((ShowPreview_Position_Width / 2));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (ShowPreview_Position_Width / 2);
                 }
                 else if (Customize_select_template == 9)
                 {
@@ -335,14 +335,14 @@ namespace WelmeTo
                     curr_location_1.Y = act_control.Location.Y;
                     // For template 9 the default is two thirds of the width, so a divider at 620
                     // on a 900 px preview gives a shift of 20.
-                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (int)((2 * ShowPreview_Position_Width / 3));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (2 * ShowPreview_Position_Width / 3);
 
                 }
                 else if (Customize_select_template == 10)
                 {
                     curr_location_1.X = act_control.Location.X;
                     curr_location_1.Y = act_control.Location.Y;
-                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (int)((ShowPreview_Position_Width / 3));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (ShowPreview_Position_Width / 3);
                 }
                 else if (Customize_select_template == 13)
                 {
@@ -350,7 +350,7 @@ namespace WelmeTo
                     curr_location_1.Y = act_control.Location.Y;
                     // For template 13 the default is 16/21 of the width. With a 2100 px preview
                     // the default is 1600, so a divider at 1650 gives a shift of 50.
-                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (int)((16 * ShowPreview_Position_Width / 21));
+                    Customize_shift_value_1[MNT_index] = curr_location_1.X - (16 * ShowPreview_Position_Width / 21);
                     act_control_2 = null;
 
                 }
@@ -399,21 +399,21 @@ namespace WelmeTo
                     curr_location_2.Y = act_control_2.Location.Y;
                     // For template 3 the second divider's default is two thirds of the width. A
                     // divider at 650 on a 900 px preview gives a shift of 50.
-                    Customize_shift_value_2[MNT_index] = curr_location_2.X - (int)((2 * ShowPreview_Position_Width / 3));
+                    Customize_shift_value_2[MNT_index] = curr_location_2.X - (2 * ShowPreview_Position_Width / 3);
                     act_control = null;
                 }
                 else if (Customize_select_template == 4)
                 {
                     curr_location_2.X = act_control_2.Location.X;
                     curr_location_2.Y = act_control_2.Location.Y;
-                    Customize_shift_value_2[MNT_index] = curr_location_2.X - (int)((ShowPreview_Position_Width / 2));
+                    Customize_shift_value_2[MNT_index] = curr_location_2.X - (ShowPreview_Position_Width / 2);
                     act_control = null;
                 }
                 else if (Customize_select_template == 5)
                 {
                     curr_location_2.X = act_control_2.Location.X;
                     curr_location_2.Y = act_control_2.Location.Y;
-                    Customize_shift_value_2[MNT_index] = curr_location_2.X - (int)((ShowPreview_Position_Width / 2));
+                    Customize_shift_value_2[MNT_index] = curr_location_2.X - (ShowPreview_Position_Width / 2);
                     act_control = null;
                 }
                 else if (Customize_select_template == 6)
@@ -421,21 +421,21 @@ namespace WelmeTo
                     curr_location_2.X = act_control_2.Location.X;
                     curr_location_2.Y = act_control_2.Location.Y;
                     // Templates 6 to 8 store a vertical shift measured from half the height.
-                    Customize_shift_value_2[MNT_index] = curr_location_2.Y - (int)((ShowPreview_Position_Height / 2));
+                    Customize_shift_value_2[MNT_index] = curr_location_2.Y - (ShowPreview_Position_Height / 2);
                     act_control = null;
                 }
                 else if (Customize_select_template == 7)
                 {
                     curr_location_2.X = act_control_2.Location.X;
                     curr_location_2.Y = act_control_2.Location.Y;
-                    Customize_shift_value_2[MNT_index] = curr_location_2.Y - (int)((ShowPreview_Position_Height / 2));
+                    Customize_shift_value_2[MNT_index] = curr_location_2.Y - (ShowPreview_Position_Height / 2);
                     act_control = null;
                 }
                 else if (Customize_select_template == 8)
                 {
                     curr_location_2.X = act_control_2.Location.X;
                     curr_location_2.Y = act_control_2.Location.Y;
-                    Customize_shift_value_2[MNT_index] = curr_location_2.Y - (int)((ShowPreview_Position_Height / 2));
+                    Customize_shift_value_2[MNT_index] = curr_location_2.Y - (ShowPreview_Position_Height / 2);
 
                 }
                 else if (Customize_select_template == 13)
@@ -444,7 +444,7 @@ namespace WelmeTo
                     curr_location_2.Y = act_control_2.Location.Y;
                     // For template 13 the default is 5/16 of the height. With a 1600 px preview
                     // the default is 500, so a divider at 540 gives a shift of 40.
-                    Customize_shift_value_2[MNT_index] = curr_location_2.Y - (int)((5 * ShowPreview_Position_Height / 16));
+                    Customize_shift_value_2[MNT_index] = curr_location_2.Y - (5 * ShowPreview_Position_Height / 16);
                     act_control = null;
 
                 }
