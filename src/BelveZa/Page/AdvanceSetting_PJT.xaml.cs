@@ -454,7 +454,7 @@ namespace BelveZa.Page
             }
 
             // The elapsed time is computed but not used.
-            String time_diff = ((TimeSpan)(System.DateTime.Now - mStart_time)).TotalMilliseconds.ToString();
+            String time_diff = (System.DateTime.Now - mStart_time).TotalMilliseconds.ToString();
         }
 
         private void queryMCCS_forUI_adv_part()
@@ -2182,7 +2182,7 @@ namespace BelveZa.Page
                 slider_Sat_M.Value = restore_M_Sat;
             }
 
-            String time_diff = ((TimeSpan)(System.DateTime.Now - mStart_time)).TotalMilliseconds.ToString();
+            String time_diff = (System.DateTime.Now - mStart_time).TotalMilliseconds.ToString();
 
         }
 
@@ -2198,7 +2198,7 @@ namespace BelveZa.Page
             Form.frame_main_page.Visibility = System.Windows.Visibility.Hidden;
 
 
-            String time_diff = ((TimeSpan)(System.DateTime.Now - mStart_time)).TotalMilliseconds.ToString();
+            String time_diff = (System.DateTime.Now - mStart_time).TotalMilliseconds.ToString();
 
         }
 
@@ -2212,7 +2212,7 @@ namespace BelveZa.Page
             NavigationService.GoBack();
             Form.frame_main_page.Visibility = System.Windows.Visibility.Hidden;
 
-            String time_diff = ((TimeSpan)(System.DateTime.Now - mStart_time)).TotalMilliseconds.ToString();
+            String time_diff = (System.DateTime.Now - mStart_time).TotalMilliseconds.ToString();
         }
 
         private void button_BackToGameView_Click(object sender, RoutedEventArgs e)
@@ -2238,7 +2238,7 @@ namespace BelveZa.Page
             NavigationService.GoBack();
             Form.frame_main_page.Visibility = System.Windows.Visibility.Hidden;
 
-            String time_diff = ((TimeSpan)(System.DateTime.Now - mStart_time)).TotalMilliseconds.ToString();
+            String time_diff = (System.DateTime.Now - mStart_time).TotalMilliseconds.ToString();
         }
 
         private void button_FactoryReset_Click(object sender, RoutedEventArgs e)
@@ -2247,7 +2247,7 @@ namespace BelveZa.Page
             FactoryReset_monitor_setting();
             Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetMode);
 
-            String time_diff = ((TimeSpan)(System.DateTime.Now - mStart_time)).TotalMilliseconds.ToString();
+            String time_diff = (System.DateTime.Now - mStart_time).TotalMilliseconds.ToString();
         }
 
         private void button_3D_Invert_Click(object sender, RoutedEventArgs e)
@@ -2737,7 +2737,7 @@ namespace BelveZa.Page
 
                 xmlDoc.Save(mxml_save.FileName);
             }
-            String time_diff = ((TimeSpan)(System.DateTime.Now - mStart_time)).TotalMilliseconds.ToString();
+            String time_diff = (System.DateTime.Now - mStart_time).TotalMilliseconds.ToString();
 
         }
 
@@ -2956,21 +2956,21 @@ namespace BelveZa.Page
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);//Brightness
                         if (ImportProfile.Brightness.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Brightness((uint)ImportProfile.Brightness.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Brightness(ImportProfile.Brightness.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);//Contrast
                         {
                             if ((ImportProfile.Contrast.IsSupport == true) && (ImportProfile.BlueLightShield.value == 0))
                             {
-                                AlririoMCCS_Projector_API.Projector_SET_Contrast((uint)ImportProfile.Contrast.value);
+                                AlririoMCCS_Projector_API.Projector_SET_Contrast(ImportProfile.Contrast.value);
                             }
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);//Saturation
                         if (ImportProfile.Saturation.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Saturation((uint)ImportProfile.Saturation.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Saturation(ImportProfile.Saturation.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);//Gamma
@@ -2989,7 +2989,7 @@ namespace BelveZa.Page
                         {
                             if (ImportProfile.SPK_Vol.IsSupport == true)
                             {
-                                AlririoMCCS_Projector_API.Projector_SET_SPK_Volume((uint)ImportProfile.SPK_Vol.value);
+                                AlririoMCCS_Projector_API.Projector_SET_SPK_Volume(ImportProfile.SPK_Vol.value);
                             }
                         }
                         //3D_Function & 3D_Format
@@ -3011,19 +3011,19 @@ namespace BelveZa.Page
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);//RGB gain
                         if (ImportProfile.Rgain.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Rgain((uint)ImportProfile.Rgain.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Rgain(ImportProfile.Rgain.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.Ggain.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Ggain((uint)ImportProfile.Ggain.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Ggain(ImportProfile.Ggain.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.Bgain.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Bgain((uint)ImportProfile.Bgain.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Bgain(ImportProfile.Bgain.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);//RGB_Hue
@@ -3031,76 +3031,76 @@ namespace BelveZa.Page
                         {
                             // The imported hue is already shifted to the device's 0 to 200 range,
                             // so it is sent unchanged.
-                            AlririoMCCS_Projector_API.Projector_SET_Hue_R((uint)ImportProfile.R_hue.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Hue_R(ImportProfile.R_hue.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.G_hue.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Hue_G((uint)ImportProfile.G_hue.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Hue_G(ImportProfile.G_hue.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.B_hue.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Hue_B((uint)ImportProfile.B_hue.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Hue_B(ImportProfile.B_hue.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.C_hue.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Hue_C((uint)ImportProfile.C_hue.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Hue_C(ImportProfile.C_hue.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.Y_hue.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Hue_Y((uint)ImportProfile.Y_hue.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Hue_Y(ImportProfile.Y_hue.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.M_hue.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Hue_M((uint)ImportProfile.M_hue.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Hue_M(ImportProfile.M_hue.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);//RGB saturation
                         if (ImportProfile.R_sat.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Sat_R((uint)ImportProfile.R_sat.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Sat_R(ImportProfile.R_sat.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.G_sat.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Sat_G((uint)ImportProfile.G_sat.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Sat_G(ImportProfile.G_sat.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.B_sat.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Sat_B((uint)ImportProfile.B_sat.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Sat_B(ImportProfile.B_sat.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.C_sat.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Sat_C((uint)ImportProfile.C_sat.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Sat_C(ImportProfile.C_sat.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.Y_sat.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Sat_Y((uint)ImportProfile.Y_sat.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Sat_Y(ImportProfile.Y_sat.value);
                         }
 
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
                         if (ImportProfile.M_sat.IsSupport == true)
                         {
-                            AlririoMCCS_Projector_API.Projector_SET_Sat_M((uint)ImportProfile.M_sat.value);
+                            AlririoMCCS_Projector_API.Projector_SET_Sat_M(ImportProfile.M_sat.value);
                         }
                         Thread.Sleep(AdvanceSetting_PJT.DelayTime_of_SetEachItem);
-                        String time_diff = ((TimeSpan)(System.DateTime.Now - mStart_time)).TotalMilliseconds.ToString();
+                        String time_diff = (System.DateTime.Now - mStart_time).TotalMilliseconds.ToString();
 
                         return 1;
                     }
