@@ -662,7 +662,7 @@ namespace WelmeTo
                         // The grid row and registry entry are added only when
                         // alririo_set_app_string returns false, so a true result leaves the
                         // program out of the list while the method still returns true.
-                        if (!AlririoMCCS_Projector_API.alririo_set_app_string(appName_without_exceptionextension, 99, 1))
+                        if (!AlririoMCCS_Projector_API.alririo_set_app_string(appName_without_exceptionextension, AlririoProjector_VCPCode_spec.NotDefine_VCP_value, 1))
                         {
                             AppList_DataGrid.Items.Add(AlririoAppList_Preset);
                             AlririoReadWriteRegistry.AlririoSetAppList_to_Registry_with_ICON(Curr_Model, description, appName_without_exceptionextension, appName_with_exception_extension, ModeLists[ModeLists.Count - 1]);
@@ -671,7 +671,7 @@ namespace WelmeTo
                     }
                     else
                     {
-                        if (!AlririoMCCS_API.alririo_set_app_string(appName_without_exceptionextension, 99, 1))
+                        if (!AlririoMCCS_API.alririo_set_app_string(appName_without_exceptionextension, AlririoMonitor_VCPCode_spec.NotDefine_VCP_value, 1))
                         {
                             AppList_DataGrid.Items.Add(AlririoAppList_Preset);
                             AlririoReadWriteRegistry.AlririoSetAppList_to_Registry_with_ICON(Curr_Model, description, appName_without_exceptionextension, appName_with_exception_extension, ModeLists[ModeLists.Count - 1]);

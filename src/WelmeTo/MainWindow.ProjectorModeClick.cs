@@ -370,7 +370,7 @@ namespace WelmeTo
                 {
                     // Only a reply code equal to 2766 marks the device as a projector. Any other
                     // successful reply leaves the flag false.
-                    if (_VCPCode == 2766)
+                    if (_VCPCode == AlririoProjector_VCPCode_spec.query_return_value_is_AlririoPJT)
                     {
                         curr_Device_if_PJT = true;
                     }

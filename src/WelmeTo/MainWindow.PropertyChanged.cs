@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using BelveZa.Alririo_Class;
 
 namespace WelmeTo
 {
@@ -271,7 +272,7 @@ namespace WelmeTo
                 else if (string.Compare(display_mode, DisplayModeString_Lists[39], true) == 0)//Day2Day-Silent mode
                     return 17;
                 else
-                    return 99;
+                    return AlririoMonitor_VCPCode_spec.NotDefine_VCP_value;
             }// for pjt mode
             else
             {
@@ -324,7 +325,7 @@ namespace WelmeTo
             }
             // Reached only by a PJT device whose name matched none of indices 15 to 35; the
             // non-PJT branch returns 99 from its own final else.
-            return 99;
+            return AlririoProjector_VCPCode_spec.NotDefine_VCP_value;
         }
 
         /// <summary>

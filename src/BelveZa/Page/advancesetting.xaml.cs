@@ -2189,7 +2189,7 @@ namespace BelveZa.Page
                 // 6→17, 7→18), waiting DelayTime_of_SetMode, and then switching back. The monitor
                 // therefore ends in the same game mode it had on entry, re-applied after the edits
                 // made on this page.
-                AlririoMCCS_API.Monitor_Set_DisplayMode((uint)(restore_DisplayMmdoe + 11));
+                AlririoMCCS_API.Monitor_Set_DisplayMode((uint)(restore_DisplayMmdoe + AlririoMonitor_VCPCode_spec.SaveCommandOffset_VCP_value_Normal));
                 Thread.Sleep(DelayTime_of_SetMode);
                 AlririoMCCS_API.Monitor_Set_DisplayMode((uint)restore_DisplayMmdoe);
             }
@@ -2647,7 +2647,7 @@ namespace BelveZa.Page
                             // For example, DisplayMode 6 sends mode 17, waits, then sends mode 6.
                             // It runs only after every item has been written, so the items are
                             // already stored when the mode is re-applied.
-                            AlririoMCCS_API.Monitor_Set_DisplayMode((uint)(DisplayMode + 11));
+                            AlririoMCCS_API.Monitor_Set_DisplayMode((uint)(DisplayMode + AlririoMonitor_VCPCode_spec.SaveCommandOffset_VCP_value_Normal));
                             Thread.Sleep(DelayTime_of_SetMode);
                             AlririoMCCS_API.Monitor_Set_DisplayMode((uint)DisplayMode);
                             Thread.Sleep(DelayTime_of_SetMode);
