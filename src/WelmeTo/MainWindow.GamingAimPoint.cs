@@ -73,8 +73,8 @@ namespace WelmeTo
             if (Toggle_Keyboard_Hotkey.IsChecked == true)
             {
                 //aimpoint
-                if ((e as HotkeyArgs).modifier_key == Alririo_KB_Hotkey.KeyboardHotkey_Modifer[0] &&
-                   (e as HotkeyArgs).user_key == Alririo_KB_Hotkey.KeyboardHotkey_User[0])
+                if ((e as HotkeyArgs).modifier_key == Alririo_KB_Hotkey.KeyboardHotkey_Modifer[HOTKEY_AIMPOINT_INDEX] &&
+                   (e as HotkeyArgs).user_key == Alririo_KB_Hotkey.KeyboardHotkey_User[HOTKEY_AIMPOINT_INDEX])
                 {
                     // Flipping IsChecked raises the toggle's Checked or Unchecked handler, so the
                     // window is opened or closed there, not here.
@@ -83,16 +83,16 @@ namespace WelmeTo
                 }
 
                 //sniper
-                if ((e as HotkeyArgs).modifier_key == Alririo_KB_Hotkey.KeyboardHotkey_Modifer[1] &&
-                    (e as HotkeyArgs).user_key == Alririo_KB_Hotkey.KeyboardHotkey_User[1])
+                if ((e as HotkeyArgs).modifier_key == Alririo_KB_Hotkey.KeyboardHotkey_Modifer[HOTKEY_SNIPER_INDEX] &&
+                    (e as HotkeyArgs).user_key == Alririo_KB_Hotkey.KeyboardHotkey_User[HOTKEY_SNIPER_INDEX])
                 {
                     Toggle_Sniper.IsChecked = !Toggle_Sniper.IsChecked;
                     (e as HotkeyArgs).IsKeyEvent_Handled = true;
                 }
 
                 //night vision
-                else if ((e as HotkeyArgs).modifier_key == Alririo_KB_Hotkey.KeyboardHotkey_Modifer[2] &&
-                         (e as HotkeyArgs).user_key == Alririo_KB_Hotkey.KeyboardHotkey_User[2])
+                else if ((e as HotkeyArgs).modifier_key == Alririo_KB_Hotkey.KeyboardHotkey_Modifer[HOTKEY_NIGHTVISION_INDEX] &&
+                         (e as HotkeyArgs).user_key == Alririo_KB_Hotkey.KeyboardHotkey_User[HOTKEY_NIGHTVISION_INDEX])
                 {
                     // Night vision can only be flipped while the scope is open, because the scope
                     // window applies it.
@@ -110,8 +110,8 @@ namespace WelmeTo
                 }
 
                 //screen split
-                if ((e as HotkeyArgs).modifier_key == Alririo_KB_Hotkey.KeyboardHotkey_Modifer[3] &&
-                    (e as HotkeyArgs).user_key == Alririo_KB_Hotkey.KeyboardHotkey_User[3])
+                if ((e as HotkeyArgs).modifier_key == Alririo_KB_Hotkey.KeyboardHotkey_Modifer[HOTKEY_SPLITSCREEN_INDEX] &&
+                    (e as HotkeyArgs).user_key == Alririo_KB_Hotkey.KeyboardHotkey_User[HOTKEY_SPLITSCREEN_INDEX])
                 {
                     Toggle_ScreenSplit.IsChecked = !Toggle_ScreenSplit.IsChecked;
                     (e as HotkeyArgs).IsKeyEvent_Handled = true;
@@ -309,13 +309,13 @@ namespace WelmeTo
         {
             return Task.Run(() =>
             {
-                bool isKeyboardHotkeysKeyExist = AlririoReadWriteRegistry.Alririo_Get_Joystick_Hotkey_from_Registry(Curr_Model);
+                bool isJoystickHotkeysKeyExist = AlririoReadWriteRegistry.Alririo_Get_Joystick_Hotkey_from_Registry(Curr_Model);
 
                 string stringRead_0 = "0";
                 string stringRead_1 = "0";
                 string stringRead_2 = "0";
 
-                if (isKeyboardHotkeysKeyExist)
+                if (isJoystickHotkeysKeyExist)
                 {
                     stringRead_0 = AlririoReadWriteRegistry.JoystickHotkeys[0];
                     stringRead_1 = AlririoReadWriteRegistry.JoystickHotkeys[1];
