@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
 using Forms = System.Windows.Forms;
-using DrawFormat = System.Drawing.Imaging;
 using System.Xml.Serialization;
 using System.Windows.Interop;
 using Application = System.Windows.Application;

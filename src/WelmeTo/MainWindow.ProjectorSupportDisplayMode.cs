@@ -15,7 +15,6 @@ using System.Threading;
 
 using System.Speech.Synthesis;
 using System.Speech.Recognition;
-using DObject = System.Drawing.Point;
 using System.Drawing;
 using Convert = System.Convert;
 using Color = System.Drawing.Color;
@@ -27,7 +26,6 @@ using static BelveZa.Alririo_Class.Alririo_Special_Model_List;
 using static WelmeTo.MainWindow;
 using System.IO.Ports;
 using Microsoft.Win32;
-using WinF = System.Windows.Forms;
 
 
 

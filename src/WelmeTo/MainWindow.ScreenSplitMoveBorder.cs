@@ -14,8 +14,7 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
 
-using FormsCursor = System.Windows.Input.Cursors;
-using WinFont = System.Drawing.Text.PrivateFontCollection;
+using InputCursors = System.Windows.Input.Cursors;
 
 namespace WelmeTo
 {
@@ -76,7 +75,7 @@ namespace WelmeTo
                 act_control_2.Location = control_Location_2;
             // The resize cursor is set through the WPF Mouse override. It stays in place until a
             // mouse-up or a leave handler clears it.
-            Mouse.OverrideCursor = FormsCursor.SizeWE;
+            Mouse.OverrideCursor = InputCursors.SizeWE;
             // The label widths follow the clamped divider position, not the raw mouse position, so
             // labels and divider stay aligned.
             if (Customize_select_template == 3)
@@ -122,7 +121,7 @@ namespace WelmeTo
 
             // Only the Y offset since mouse-down is applied, so the X position is kept.
             control_Location.Offset(0, e.Location.Y - mousedown_Location.Y);
-            System.Windows.Input.Mouse.OverrideCursor = FormsCursor.SizeNS;
+            System.Windows.Input.Mouse.OverrideCursor = InputCursors.SizeNS;
 
             // The vertical margins mirror the horizontal ones: 1/MCCS_DETECT_COUNT and
             // 9/MCCS_DETECT_COUNT of the preview height, truncated.
@@ -252,7 +251,7 @@ namespace WelmeTo
                 hint_text[2].Height = ShowPreview_Position_Height - act_control_2.Location.Y;
                 hint_text[2].Location = new System.Drawing.Point(hint_text[2].Location.X, act_control_2.Location.Y);
             }
-            System.Windows.Input.Mouse.OverrideCursor = FormsCursor.SizeNS;
+            System.Windows.Input.Mouse.OverrideCursor = InputCursors.SizeNS;
             form_ShowPreview.Refresh();
         }
         /// <summary>
@@ -500,7 +499,7 @@ namespace WelmeTo
         private void ShowPreview_Text_Font_setting()
         {
             Int32 Num = 0;
-            System.Drawing.Text.PrivateFontCollection pfc = new WinFont();
+            System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
             Assembly myAssembly = Assembly.GetExecutingAssembly();
             string[] resNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
 
