@@ -2347,8 +2347,8 @@ namespace BelveZa.Page
                     str09 = "   <COLORTEMP>" + Current_ColorTemp.ToString() + "</COLORTEMP> \n";
 
                     // The gain elements are written only in user colour temperature. The matching
-                    // Current_*gain fields are refreshed only in that case at 1212; the check here
-                    // keeps gains from an earlier export out of a non-user profile.
+                    // Current_*gain fields are refreshed only in that case by QueryMCCS_for_ExportXML;
+                    // the check here keeps gains from an earlier export out of a non-user profile.
                     if (Current_ColorTemp == 4)
                     {
                         if (Current_Rgain != -1)
@@ -2439,8 +2439,8 @@ namespace BelveZa.Page
                 try
                 {
                     // Every element is parsed before anything is written to the monitor. A model
-                    // mismatch at 2257, or a Convert.ToUInt32 FormatException or OverflowException
-                    // caught at 2436, therefore returns 0 with no DDC write sent. Overflow covers
+                    // mismatch, or a Convert.ToUInt32 FormatException or OverflowException
+                    // caught below, therefore returns 0 with no DDC write sent. Overflow covers
                     // negative text or values above 4294967295.
                     doc.Load(aFileDialog.FileName);
                     var aProfiles = doc.GetElementsByTagName("ACERPROFILE");
@@ -2565,7 +2565,7 @@ namespace BelveZa.Page
                         // Colour temperature, the RGB gains, brightness and contrast are written
                         // only when the imported blue-light level is 0. A profile with no
                         // BLUELIGHT element still passes this test, because ImportProfile is
-                        // rebuilt at 2244 and its value therefore starts at 0. The blue-light
+                        // rebuilt before parsing and its value therefore starts at 0. The blue-light
                         // write comes first so that any level change on the monitor has already
                         // happened before these items are sent.
                         if (ImportProfile.ColorTemp.IsSupport == true && ImportProfile.BlueLight_Level.value == 0)
