@@ -555,8 +555,8 @@ namespace WelmeTo
 			// shown instead of the page.
 			if (BelveZa.Alririo_Class.Alririo_RunAsAdministrator.IsRunningAsAdministrator())
 			{
-				OverClock Page = new OverClock();
-				frame_overclock_page.NavigationService.Navigate(Page);
+				OverClock overClockPage = new OverClock();
+				frame_overclock_page.NavigationService.Navigate(overClockPage);
 				frame_overclock_page.Visibility = Visibility.Visible;
 				frame_overclock_page.NavigationUIVisibility = System.Windows.Navigation.NavigationUIVisibility.Hidden;
 			}
@@ -582,8 +582,8 @@ namespace WelmeTo
 			// rights, and the flag for this model asks for a relaunch into the page.
 			if (BelveZa.Alririo_Class.Alririo_RunAsAdministrator.IsRunningAsAdministrator() && BelveZa.Alririo_Class.AlririoReadWriteRegistry.AlririoGetSupportFunction_from_Registry(Get_Mondel_Name(), "RelaunchOverclockPage"))
 			{
-				OverClock Page = new OverClock();
-				frame_overclock_page.NavigationService.Navigate(Page);
+				OverClock overClockPage = new OverClock();
+				frame_overclock_page.NavigationService.Navigate(overClockPage);
 				frame_overclock_page.Visibility = Visibility.Visible;
 				frame_overclock_page.NavigationUIVisibility = System.Windows.Navigation.NavigationUIVisibility.Hidden;
 			}

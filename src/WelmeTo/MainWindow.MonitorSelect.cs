@@ -738,7 +738,7 @@ namespace WelmeTo
         #endregion
 
 
-        #region MMT API
+        #region Tab selection
         /// <summary> UI refresh with current display mode read from MCCS </summary>
         private void TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {

@@ -14,7 +14,7 @@ namespace WelmeTo
         {
             uint supprt_list;
             supprt_list = 0;
-            bool is_support_HDR_user_define_mode = false;
+            bool is_support_game_mode = false;
 
             // These defaults are reset on every query because only some branches of the sRGB and
             // Rec.709 placement override them. Without the reset, a value left by an earlier
@@ -27,7 +27,6 @@ namespace WelmeTo
             MCCS_status = AlririoMCCS_API.Monitor_Query_SupportDisplayMode(ref supprt_list, ref MCCS_Max);
             if (MCCS_status == true)
             {
-                String s = Convert.ToString(supprt_list, 2);
 
                 // An all-zero mask is the only case that marks the monitor as Is_BV6_Model. The
                 // layout below still runs, and with no bits set no optional mode buttons appear.
@@ -42,15 +41,15 @@ namespace WelmeTo
 
                 int i = 0;
                 Alririo_DisplayMode_supprt_list = new int[Max_Support_Display_mode];
-                int check_1 = 0;
+                int bit_mask = 0;
                 for (i = 0; i < Max_Support_Display_mode; i++)
                 {
                     Alririo_DisplayMode_supprt_list[i] = 0;
                     // Bit i of the mask maps to slot i. For example, a mask of 0b1011 sets slots
                     // 0, 1 and 3 and leaves slot 2 at 0. Any bit at or above
                     // Max_Support_Display_mode is ignored.
-                    check_1 = (int)Math.Pow(2, i);
-                    if ((supprt_list & (uint)check_1) == (uint)check_1)
+                    bit_mask = (int)Math.Pow(2, i);
+                    if ((supprt_list & (uint)bit_mask) == (uint)bit_mask)
                     {
                         Alririo_DisplayMode_supprt_list[i] = 1;
                     }
@@ -213,7 +212,7 @@ namespace WelmeTo
                 {
                     // Support for any game mode switches the tab titles to the GameView wording
                     // further down.
-                    is_support_HDR_user_define_mode = true;
+                    is_support_game_mode = true;
                     Game1_mode_grid.Visibility = Visibility.Visible;
                     if (this.Resources["Game1Mode"] != null)
                     {
@@ -223,7 +222,7 @@ namespace WelmeTo
                 }
                 if(Alririo_DisplayMode_supprt_list[7]==1)//Game2 Mode
                 {
-                    is_support_HDR_user_define_mode = true;
+                    is_support_game_mode = true;
                     Game2_mode_grid.Visibility = Visibility.Visible;
                     if (this.Resources["Game2Mode"] != null)
                     {
@@ -234,7 +233,7 @@ namespace WelmeTo
                 }
                 if(Alririo_DisplayMode_supprt_list[6]==1)//Game3 Mode
                 {
-                    is_support_HDR_user_define_mode = true;
+                    is_support_game_mode = true;
                     Game3_mode_grid.Visibility = Visibility.Visible;
                     if (this.Resources["Game3Mode"] != null)
                     {
@@ -492,7 +491,7 @@ namespace WelmeTo
                 }
                 // The tab titles depend only on whether any game mode was found; special models
                 // always get the Visual wording.
-                if (is_support_HDR_user_define_mode)
+                if (is_support_game_mode)
                 {
                     Game_view.Header = "GameView";
                     Gameview_sync.Header = "GameView Sync";

@@ -10,7 +10,7 @@ namespace WelmeTo
     public partial class MainWindow : Window, INotifyPropertyChanged
     {
 
-        #region PJT_My_File_path
+        #region PJT display mode UI
         /// <summary>
         /// Marks user mode 3 as the only selected picture mode. Every other mode flag is cleared,
         /// every other button gets its normal resource and every other caption is dimmed, so

@@ -459,24 +459,23 @@ namespace WelmeTo
             {
                 EcoPro_Support[i] = 0;
             }
-            uint Qurey_SuppEcoPro_Sum = 0;
+            uint SuppEcoPro_mask = 0;
 
-            MCCS_status = AlririoMCCS_Projector_API.Projector_Query_Support_EcoPro(ref Qurey_SuppEcoPro_Sum, ref MCCS_Max);
+            MCCS_status = AlririoMCCS_Projector_API.Projector_Query_Support_EcoPro(ref SuppEcoPro_mask, ref MCCS_Max);
             if (MCCS_status)
             {
-                // Qurey_SuppEcoPro_Sum is a bitmask of supported EcoPro modes; bit n set means
+                // SuppEcoPro_mask is a bitmask of supported EcoPro modes; bit n set means
                 // mode n is supported.
-                string PJT_hex = Convert.ToString(Qurey_SuppEcoPro_Sum, 2);
                 int Bit_index = 0;
-                int XX_mod_2n = 0;
+                int bit_value = 0;
                 for (Bit_index = 0; Bit_index < Max_EcoPro_Mode; Bit_index++)
                 {
                     EcoPro_Support[Bit_index] = 0;
-                    XX_mod_2n = (int)Math.Pow(2, Bit_index);
+                    bit_value = (int)Math.Pow(2, Bit_index);
                     // Extracts bit n as (value mod 2^(n+1)) / 2^n. For example, a value of 3
                     // (binary 11) gives 1 for both n=0 and n=1, and a value of 2 gives 0 for n=0
                     // and 1 for n=1.
-                    if ((Qurey_SuppEcoPro_Sum % (XX_mod_2n * 2) / XX_mod_2n) == 1)//((Qurey_SuppEcoPro_Sum/2^n)-((Qurey_SuppEcoPro_Sum/2^(n+1)))*2==1)
+                    if ((SuppEcoPro_mask % (bit_value * 2) / bit_value) == 1)//((SuppEcoPro_mask/2^n)-((SuppEcoPro_mask/2^(n+1)))*2==1)
                     {
                         EcoPro_Support[Bit_index] = 1;
                     }

@@ -119,7 +119,7 @@ namespace WelmeTo
 		private IntPtr Alririo_WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
 		{
 			WindowMessage message = (WindowMessage)(uint)msg;
-			int wide = wParam.ToInt32();
+			int wParamValue = wParam.ToInt32();
 
 			switch (message)
             {
@@ -184,7 +184,7 @@ namespace WelmeTo
                 case WindowMessage.WM_DEVICECHANGE:
                     // DBT_DEVICEARRIVAL: a newly plugged device starts the USB display when the
                     // user chose to connect it automatically.
-                    if (wide == 0x8000 && Is_Enable_Auto_USB_Display)
+                    if (wParamValue == 0x8000 && Is_Enable_Auto_USB_Display)
                     {
                         FireAndWait_Call_USB_Display();
                     }

@@ -1205,7 +1205,6 @@ namespace BelveZa.Page
             MCCS_Supported = AlririoMCCS_Projector_API.Projector_Query_SupportGamma(ref m_highByte, ref MCCS_Max_Val);
             if (MCCS_Supported)
             {
-                string StringValue = Convert.ToString(m_highByte, 2);
                 // This checks bits 0 to 9 of the returned support mask, one flag per gamma entry.
                 // Each entry is reset first, so a model that lacks a mode clears a flag left over
                 // from an earlier query.
@@ -1252,7 +1251,6 @@ namespace BelveZa.Page
             MCCS_Supported = AlririoMCCS_Projector_API.Projector_Query_Support3D_Function(ref m_highByte, ref MCCS_Max_Val);
             if (MCCS_Supported)
             {
-                string StringValue = Convert.ToString(m_highByte, 2);
                 // Only bits 0 to 2 are read. Bit 0 enables DLP 3D 120Hz, bit 1 enables VESA and
                 // bit 2 enables DLP Link, as used in SetUI_Status. The flags stay at their
                 // previous values when the query fails.
@@ -3175,7 +3173,6 @@ namespace BelveZa.Page
             MCCS_Supported = AlririoMCCS_Projector_API.Projector_Query_Support_EcoPro(ref mhighByte, ref MCCS_Max_Val);
             if (MCCS_Supported)
             {
-                string StringValue = Convert.ToString(mhighByte, 2);
                 int i = 0;
                 int compare_num = 0;
                 for (i = 0; i < 2; i++)
@@ -3223,8 +3220,6 @@ namespace BelveZa.Page
             MCCS_Supported = AlririoMCCS_Projector_API.Projector_Query_SupportDisplayMode(ref highByte, ref lowByte);
             if (MCCS_Supported)
             {
-                string StringValue = Convert.ToString(highByte, 2);
-                StringValue = Convert.ToString(lowByte, 2);
                 int j = 0;
                 int compare_num = 0;
                 Alririo_PJT_DisplayMode_supprt_list_HighByte = new int[Max_PJT_Support_Display_mode];
