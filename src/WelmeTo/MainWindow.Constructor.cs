@@ -417,7 +417,7 @@ namespace WelmeTo
         private int Handler_ScreenSplit(String ScreenSplit_parameter)
         {
             string Monitor_Index = null;  //下标0123
-            string Division_num = null;   //所需切割几块区域
+            string Template_num = null;   //模板编号
             string ScreenSplit_Index = null;  //区域1，区域二, 区域三 等  0:ESC
             if (ScreenSplit_parameter != null)
             {
@@ -442,13 +442,13 @@ namespace WelmeTo
                     if (ScreenSplit_parameter.Length == 3)
                     {
                         Monitor_Index = ScreenSplit_parameter[0].ToString();
-                        Division_num = ScreenSplit_parameter[1].ToString();
+                        Template_num = ScreenSplit_parameter[1].ToString();
                         ScreenSplit_Index = ScreenSplit_parameter[2].ToString();
                     }
                     else if (ScreenSplit_parameter.Length == 4)
                     {
                         Monitor_Index = ScreenSplit_parameter[0].ToString();
-                        Division_num = ScreenSplit_parameter[1].ToString() + ScreenSplit_parameter[2].ToString();
+                        Template_num = ScreenSplit_parameter[1].ToString() + ScreenSplit_parameter[2].ToString();
                         ScreenSplit_Index = ScreenSplit_parameter[3].ToString();
                     }
 
@@ -488,7 +488,7 @@ namespace WelmeTo
 
                                 // Layouts 1 and 2 are two halves, side by side and stacked. s1
                                 // moves the dividing line.
-                                if (Division_num == "1")
+                                if (Template_num == "1")
                                 {
                                     if (ScreenSplit_Index == "1")
                                     {
@@ -510,7 +510,7 @@ namespace WelmeTo
                                     }
 
                                 }
-                                else if (Division_num == "2")
+                                else if (Template_num == "2")
                                 {
                                     if (ScreenSplit_Index == "1")
                                     {
@@ -528,7 +528,7 @@ namespace WelmeTo
                                         form1_RemindRegion.Location = new System.Drawing.Point(x, y + form1_RemindRegion.Height + 2 * Remind_shift_value_1); //no gap in 2 screen                                    
                                     }
                                 }
-                                else if (Division_num == "3")
+                                else if (Template_num == "3")
                                 {
                                     if (ScreenSplit_Index == "1")
                                     {
@@ -557,7 +557,7 @@ namespace WelmeTo
                                     }
 
                                 }
-                                else if (Division_num == "4")
+                                else if (Template_num == "4")
                                 {
                                     // Layout 4 is a full-width top band over two bottom halves. s1
                                     // moves the horizontal line, and s2 moves the vertical line
@@ -585,7 +585,7 @@ namespace WelmeTo
                                         form1_RemindRegion.Location = new System.Drawing.Point(x + x_Resolution / 2 + Remind_shift_value_2, y + y_Resolution / 2 + Remind_shift_value_1);
                                     }
                                 }
-                                else if (Division_num == "5")
+                                else if (Template_num == "5")
                                 {
                                     // Layout 5 mirrors layout 4. Two top halves, split by s2, sit
                                     // above a full-width bottom band, and s1 moves the horizontal
@@ -612,7 +612,7 @@ namespace WelmeTo
                                         form1_RemindRegion.Location = new System.Drawing.Point(x, y + y_Resolution / 2 + Remind_shift_value_1);
                                     }
                                 }
-                                else if (Division_num == "6")
+                                else if (Template_num == "6")
                                 {
                                     // Layout 6 is a full-height left half beside a right column
                                     // split into top and bottom. s1 moves the vertical line and s2
@@ -639,7 +639,7 @@ namespace WelmeTo
                                         form1_RemindRegion.Location = new System.Drawing.Point(x + x_Resolution / 2 + Remind_shift_value_1, y + y_Resolution / 2 + Remind_shift_value_2);
                                     }
                                 }
-                                else if (Division_num == "7")
+                                else if (Template_num == "7")
                                 {
                                     // Layout 7 mirrors layout 6: a stacked left column sits beside
                                     // a full-height right half.
@@ -666,7 +666,7 @@ namespace WelmeTo
                                     }
 
                                 }
-                                else if (Division_num == "8")
+                                else if (Template_num == "8")
                                 {
                                     // Layout 8 is four quadrants, numbered top-left, bottom-left,
                                     // top-right, bottom-right. s1 moves the vertical line and s2
@@ -700,7 +700,7 @@ namespace WelmeTo
                                         form1_RemindRegion.Location = new System.Drawing.Point(x + x_Resolution / 2 + Remind_shift_value_1, y + y_Resolution / 2 + Remind_shift_value_2);
                                     }
                                 }
-                                else if (Division_num == "9")
+                                else if (Template_num == "9")
                                 {
                                     // Layouts 9 and 10 split at two thirds and one third.
                                     // Multiplying before dividing rounds once. With w = 2560, 2560
@@ -721,7 +721,7 @@ namespace WelmeTo
                                         form1_RemindRegion.Location = new System.Drawing.Point(x + x_Resolution * 2 / 3 + Remind_shift_value_1, y);
                                     }
                                 }
-                                else if (Division_num == "10")
+                                else if (Template_num == "10")
                                 {
                                     if (ScreenSplit_Index == "1")
                                     {
@@ -738,7 +738,7 @@ namespace WelmeTo
                                         form1_RemindRegion.Location = new System.Drawing.Point(x + x_Resolution / 3 + Remind_shift_value_1, y);
                                     }
                                 }
-                                else if (Division_num == "11")
+                                else if (Template_num == "11")
                                 {
                                     // Layout 11 uses a fixed split of 16 and 5 parts out of 21 and
                                     // ignores the shift values. Any region other than "1" takes
@@ -759,7 +759,7 @@ namespace WelmeTo
                                         form1_RemindRegion.Location = new System.Drawing.Point(x + x_Resolution * 16 / 21, y);
                                     }
                                 }
-                                else if (Division_num == "12")
+                                else if (Template_num == "12")
                                 {
                                     if (ScreenSplit_Index == "1")
                                     {
@@ -786,7 +786,7 @@ namespace WelmeTo
                                         }
                                     }
                                 }
-                                else if (Division_num == "13")
+                                else if (Template_num == "13")
                                 {
                                     // Layout 13 keeps the 16:5 columns but splits the right column
                                     // at 5/16 of the height, moved by s2. With h = 1440, the two
