@@ -621,25 +621,25 @@ namespace WelmeTo
             // Process open file dialog box results
             if (result == true)
             {
-                string appName_without_exceptionextension = dialog.SafeFileName;
-                string appName_with_exception_extension = dialog.FileName;
+                string appFileName = dialog.SafeFileName;
+                string appFullPath = dialog.FileName;
 
                 // Get app icon
                 Retrival_AppIcon appIconForAppSync;
                 ImageSource appICON;
 
-                appIconForAppSync = new Retrival_AppIcon(appName_with_exception_extension);
+                appIconForAppSync = new Retrival_AppIcon(appFullPath);
                 appICON = appIconForAppSync.Icon;
 
 
                 // Get's the description of the file.
                 // If no description found, it will use the selected file name.
-                string description = FileVersionInfo.GetVersionInfo(appName_with_exception_extension).FileDescription;
+                string description = FileVersionInfo.GetVersionInfo(appFullPath).FileDescription;
                 // FileDescription is null when the executable has no version resource, so the bare
                 // file name is shown instead.
                 if (description == null)
                 {
-                    description = appName_without_exceptionextension;
+                    description = appFileName;
                 }
 
                 // The widget itself cannot be added to the list
@@ -654,7 +654,7 @@ namespace WelmeTo
                     AlririoAppList_Preset = new ObservableCollection<AlririoDisplayMode_List>();
                     // A new app is always linked to the last entry of ModeLists by default;
                     // ModeLists must not be empty or this throws.
-                    AlririoAppList_Preset.Add(new AlririoDisplayMode_List() { FileIcon = appICON, ApplicationName = description, Executable = appName_without_exceptionextension, ModeList = ModeLists[ModeLists.Count - 1] });
+                    AlririoAppList_Preset.Add(new AlririoDisplayMode_List() { FileIcon = appICON, ApplicationName = description, Executable = appFileName, ModeList = ModeLists[ModeLists.Count - 1] });
 
                     // Replace original function to Alririo_Mccs_API_Projector
                     if (curr_Device_if_PJT)
@@ -662,19 +662,19 @@ namespace WelmeTo
                         // The grid row and registry entry are added only when
                         // alririo_set_app_string returns false, so a true result leaves the
                         // program out of the list while the method still returns true.
-                        if (!AlririoMCCS_Projector_API.alririo_set_app_string(appName_without_exceptionextension, AlririoProjector_VCPCode_spec.NotDefine_VCP_value, 1))
+                        if (!AlririoMCCS_Projector_API.alririo_set_app_string(appFileName, AlririoProjector_VCPCode_spec.NotDefine_VCP_value, 1))
                         {
                             AppList_DataGrid.Items.Add(AlririoAppList_Preset);
-                            AlririoReadWriteRegistry.AlririoSetAppList_to_Registry_with_ICON(Curr_Model, description, appName_without_exceptionextension, appName_with_exception_extension, ModeLists[ModeLists.Count - 1]);
+                            AlririoReadWriteRegistry.AlririoSetAppList_to_Registry_with_ICON(Curr_Model, description, appFileName, appFullPath, ModeLists[ModeLists.Count - 1]);
                             app_index++;
                         }
                     }
                     else
                     {
-                        if (!AlririoMCCS_API.alririo_set_app_string(appName_without_exceptionextension, AlririoMonitor_VCPCode_spec.NotDefine_VCP_value, 1))
+                        if (!AlririoMCCS_API.alririo_set_app_string(appFileName, AlririoMonitor_VCPCode_spec.NotDefine_VCP_value, 1))
                         {
                             AppList_DataGrid.Items.Add(AlririoAppList_Preset);
-                            AlririoReadWriteRegistry.AlririoSetAppList_to_Registry_with_ICON(Curr_Model, description, appName_without_exceptionextension, appName_with_exception_extension, ModeLists[ModeLists.Count - 1]);
+                            AlririoReadWriteRegistry.AlririoSetAppList_to_Registry_with_ICON(Curr_Model, description, appFileName, appFullPath, ModeLists[ModeLists.Count - 1]);
                             app_index++;
                         }
                     }
