@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Windows;
 using BelveZa.Alririo_Class;
 
@@ -16,7 +15,6 @@ namespace WelmeTo
         protected override void OnStartup(StartupEventArgs e)
         {
 
-            string appName = Process.GetCurrentProcess().ProcessName;
             bool IsCreatedMutex = false;
             _mutex = new System.Threading.Mutex(true, "Alririo Display Widget", out IsCreatedMutex);
 
