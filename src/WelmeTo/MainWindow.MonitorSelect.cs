@@ -320,6 +320,9 @@ namespace WelmeTo
                                     AppSync_Grid.Opacity = 0.3;
 
                                     window_wating_message.Show();
+                                    // Lets the wait window and the dimmed grids paint before this thread
+                                    // sleeps.
+                                    Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Render, new Action(() => { }));
                                 }
 
                                 MCCS_status = Alririo_Query_PJT_SupportDisplayMode();
@@ -407,6 +410,9 @@ namespace WelmeTo
                                     AppSync_Grid.Opacity = 0.3;
 
                                     window_wating_message.Show();
+                                    // Lets the wait window and the dimmed grids paint before this thread
+                                    // sleeps.
+                                    Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Render, new Action(() => { }));
                                 }
 
                                 MCCS_status = Alririo_Query_SupportDisplayMode();

@@ -250,7 +250,7 @@ namespace WelmeTo
                 }
             }
 
-            if (Alririo_PJT_DisplayMode_supprt_list_LowByte[Max_Support_Display_mode] == 1)
+            if (Alririo_PJT_DisplayMode_supprt_list_LowByte[13] == 1)
             {
                 if (num_support_function < num_max_support_function)
                 {
@@ -267,7 +267,7 @@ namespace WelmeTo
                 }
             }
 
-            if (Alririo_PJT_DisplayMode_supprt_list_LowByte[MCCS_DETECT_COUNT] == 1)
+            if (Alririo_PJT_DisplayMode_supprt_list_LowByte[10] == 1)
             {
                 if (num_support_function < num_max_support_function)
                 {

@@ -360,6 +360,8 @@ namespace WelmeTo
                         AppSync_Grid.IsEnabled = false;
                         AppSync_Grid.Opacity = 0.3;
                         window_wating_message.Show();
+                        // Lets the wait window and the dimmed grids paint before this thread sleeps.
+                        Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Render, new Action(() => { }));
                     }
                     // This sleep runs on the calling thread between attempts. The delay and the
                     // attempt counter together bound the loop.

@@ -276,8 +276,7 @@ namespace WelmeTo
           show_count = show_count + 1;
         }
 
-        // Max_Support_Display_mode is 13, so here it is used as the bit index for GameDark.
-        if (show_count < Max_display_count && Alririo_PJT_DisplayMode_supprt_list_LowByte[Max_Support_Display_mode] == 1)
+        if (show_count < Max_display_count && Alririo_PJT_DisplayMode_supprt_list_LowByte[13] == 1)
         {
           if (this.Resources["PJT_GameDark_Mode"] != null)
             ModeLists.Add(this.Resources["PJT_GameDark_Mode"].ToString());

@@ -981,10 +981,9 @@ namespace BelveZa.Page
                 label_Gamma.Opacity = 1;
 
                 combobox_Gamma.IsEnabled = true;
-                // The device's gamma index is used directly as the combo box position. That only
-                // lines up when every gamma in the list is supported, because
-                // default_gamma_setting leaves out unsupported entries.
-                combobox_Gamma.SelectedIndex = (int)QueryUIProfile.Gamma.value;
+                // The device's gamma index names an entry of Gamma_Total_List. The combo box holds
+                // only the supported entries, so the entry is selected by its text.
+                combobox_Gamma.SelectedItem = Gamma_Total_List[QueryUIProfile.Gamma.value];
                 restore_Gamma = (int)QueryUIProfile.Gamma.value;
             }
             else
@@ -1703,7 +1702,7 @@ namespace BelveZa.Page
                 MCCS_Supported = AlririoMCCS_Projector_API.Projector_GET_Gamma(ref MCCS_Cur_Val, ref MCCS_Max_Val);
                 if (MCCS_Supported)
                 {
-                    combobox_Gamma.SelectedIndex = (int)MCCS_Cur_Val;
+                    combobox_Gamma.SelectedItem = Gamma_Total_List[MCCS_Cur_Val];
                 }
             }
 
@@ -1902,6 +1901,12 @@ namespace BelveZa.Page
                     button_3D_Invert.Opacity = 0.3;
                     button_3D_Invert.IsEnabled = false;
                     enable_color_function_UI(color_function_type2);
+                    // LumiSense, Bluelight Shield and the non-user modes keep their lock, as in
+                    // ChangeLumiSenseFilter and ChangeBluelightShieldFilter.
+                    if (!((radioButton_LumiSense_off.IsChecked == true) && (radioButton_BluelightShield_off.IsChecked == true) && ((QueryUIProfile.DisplayMode.value == 6) || (QueryUIProfile.DisplayMode.value == 7) || (QueryUIProfile.DisplayMode.value == 8))))
+                    {
+                        disable_color_function_UI(color_function_type1);
+                    }
                 }
                 else
                 {
@@ -2023,7 +2028,7 @@ namespace BelveZa.Page
             //Gamma
             if (QueryUIProfile.Gamma.IsSupport == true)
             {
-                combobox_Gamma.SelectedIndex = restore_Gamma;
+                combobox_Gamma.SelectedItem = Gamma_Total_List[restore_Gamma];
             }
 
             //ECO
@@ -2453,6 +2458,11 @@ namespace BelveZa.Page
             //new EDID: 0x85, 0xAF, 0xC7
 
             String mGamma = combobox_Gamma.SelectedItem as String;
+
+            if (IsQueryMode == true)
+            {
+                return;
+            }
 
             // Each gamma choice is matched by its display text, and the index sent is its position
             // in Gamma_Total_List (0 to 9). Renaming an entry in that list without changing it
